@@ -464,7 +464,7 @@ namespace Lormenix.Nostalgia
 		/// callback are shared by every instance of this component.
 		/// </summary>
 		private static WinEventDelegate Dlg;
-		private delegate void WinEventDelegate (IntPtr Hook, uint EventType, IntPtr WindowHandle, int ObjectID, int ChildID, uint EventThread, uint EventTime);
+		internal delegate void WinEventDelegate (IntPtr Hook, uint EventType, IntPtr WindowHandle, int ObjectID, int ChildID, uint EventThread, uint EventTime);
 		#endregion
 
 		protected override void Dispose (bool disposing)
