@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace Lormenix.PrintSuite.Providers
+{
+    /// <summary>
+    /// Base of the providers whose content flows across pages.
+    /// </summary>
+    public class ContentProvider : PrintProvider
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Lormenix.PrintSuite.Providers
+{
+    /// <summary>
+    /// Which page index a provider counts by.
+    /// </summary>
+    public enum NumberSource
+    {
+        Section,
+        Document
+    }
+}
