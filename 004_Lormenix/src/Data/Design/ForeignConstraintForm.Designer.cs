@@ -388,7 +388,9 @@ namespace Lormenix.Data.Design
             // dataGridView1
             // 
             this.columns.AllowUserToResizeRows = false;
-            this.columns.EditMode = DataGridViewEditMode.EditOnEnter;
+            // Editing starts on a keystroke: under Mono an editing control made on enter breaks
+            // filling the column lists (its empty selection cannot be looked up).
+            this.columns.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
             this.columns.Columns.AddRange(new DataGridViewColumn[]
 			{
 				this.keyColumns,
