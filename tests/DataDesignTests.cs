@@ -13,30 +13,6 @@ namespace Tests
 {
 	public class DataDesignTests
 	{
-		/// <summary>
-		/// What a designer hands an editor: the sited instance, the property, and the services of
-		/// the site, with dialogs shown modally.
-		/// </summary>
-		class EditorContext : ITypeDescriptorContext, IWindowsFormsEditorService
-		{
-			readonly IComponent instance;
-			readonly PropertyDescriptor property;
-			public EditorContext(IComponent instance, PropertyDescriptor property)
-			{
-				this.instance = instance;
-				this.property = property;
-			}
-			public IContainer Container => instance.Site.Container;
-			public object Instance => instance;
-			public PropertyDescriptor PropertyDescriptor => property;
-			public object GetService(Type type) => type == typeof(IWindowsFormsEditorService) ? this : instance.Site.GetService(type);
-			public bool OnComponentChanging() => true;
-			public void OnComponentChanged() { }
-			public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
-			public void DropDownControl(Control control) { }
-			public void CloseDropDown() { }
-		}
-
 		static readonly IDesignerHost host;
 
 		static DataDesignTests()
@@ -49,32 +25,11 @@ namespace Tests
 			GC.SuppressFinalize(host);
 		}
 
-		static void Edit(IComponent component, string property)
-		{
-			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(component)[property];
-			UITypeEditor editor = (UITypeEditor)descriptor.GetEditor(typeof(UITypeEditor));
-			EditorContext context = new EditorContext(component, descriptor);
-			editor.EditValue(context, context, descriptor.GetValue(component));
-		}
 
-		static T Find<T>(Control parent, Func<T, bool> which) where T : Control
-		{
-			foreach (Control control in parent.Controls)
-			{
-				T found = control as T;
-				if (found != null && which(found))
-					return found;
-				found = Find(control, which);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
 
-		static void Click(Form form, string text)
-		{
-			Find<Button>(form, b => b.Text.Replace("&", "") == text).PerformClick();
-		}
+
+
+
 
 		static void WhenShown(string title, Action<Form> act)
 		{
@@ -93,32 +48,32 @@ namespace Tests
 			dataSet.Tables.Add("Table2");
 			WhenShown("Tables Collection Editor", form =>
 			{
-				Click(form, "Add");
-				Click(form, "Add");
-				Click(form, "OK");
+				Ui.Click(form, "Add");
+				Ui.Click(form, "Add");
+				Ui.Click(form, "OK");
 			});
-			Edit(dataSet, "Tables");
+			Ui.Edit(dataSet, "Tables");
 			Assert.Equal(new[] { "Table2", "Table1", "Table3" }, dataSet.Tables.Cast<DataTable>().Select(t => t.TableName));
 
 			DataTable table = dataSet.Tables["Table1"];
 			table.Columns.Add("Column2");
 			WhenShown("Columns Collection Editor", form =>
 			{
-				Click(form, "Add");
-				Click(form, "OK");
+				Ui.Click(form, "Add");
+				Ui.Click(form, "OK");
 			});
-			Edit(table, "Columns");
+			Ui.Edit(table, "Columns");
 			Assert.Equal(new[] { "Column2", "Column1" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 
 			WhenShown("Tables Collection Editor", form =>
 			{
-				ListBox list = Find<ListBox>(form, l => true);
+				ListBox list = Ui.Find<ListBox>(form, l => true);
 				list.ClearSelected();
 				list.SelectedIndex = 2;
-				Click(form, "Remove");
-				Click(form, "OK");
+				Ui.Click(form, "Remove");
+				Ui.Click(form, "OK");
 			});
-			Edit(dataSet, "Tables");
+			Ui.Edit(dataSet, "Tables");
 			Assert.Equal(new[] { "Table2", "Table1" }, dataSet.Tables.Cast<DataTable>().Select(t => t.TableName));
 		}
 
@@ -150,7 +105,7 @@ namespace Tests
 			((ComboBox)dialog.Controls["delete"]).SelectedIndex = delete;
 			((ComboBox)dialog.Controls["update"]).SelectedIndex = update;
 			((ComboBox)dialog.Controls["accept"]).SelectedIndex = accept;
-			Click(dialog, "OK");
+			Ui.Click(dialog, "OK");
 		}
 
 		[Fact]
@@ -162,11 +117,11 @@ namespace Tests
 				WhenShown("Relation", dialog =>
 				{
 					FillForeignKey(dialog, 2, 0, 0);
-					Click(form, "Close");
+					Ui.Click(form, "Close");
 				});
-				Click(form, "Add...");
+				Ui.Click(form, "Add...");
 			});
-			Edit(dataSet, "Relations");
+			Ui.Edit(dataSet, "Relations");
 			DataRelation relation = Assert.Single(dataSet.Relations.Cast<DataRelation>());
 			Assert.Equal("Relation1", relation.RelationName);
 			Assert.Equal("Id", Assert.Single(relation.ParentColumns).ColumnName);
@@ -182,13 +137,13 @@ namespace Tests
 					Assert.Equal(2, ((ComboBox)dialog.Controls["delete"]).SelectedIndex);
 					Assert.Equal("Orders", ((ComboBox)dialog.Controls["childTable"]).SelectedItem);
 					dialog.Controls["name"].Text = "CustomerOrders";
-					Click(dialog, "OK");
-					Click(form, "Close");
+					Ui.Click(dialog, "OK");
+					Ui.Click(form, "Close");
 				});
-				Find<ListBox>(form, l => true).SelectedIndex = 0;
-				Click(form, "Edit...");
+				Ui.Find<ListBox>(form, l => true).SelectedIndex = 0;
+				Ui.Click(form, "Edit...");
 			});
-			Edit(dataSet, "Relations");
+			Ui.Edit(dataSet, "Relations");
 			relation = Assert.Single(dataSet.Relations.Cast<DataRelation>());
 			Assert.Equal("CustomerOrders", relation.RelationName);
 			Assert.Equal("CustomerId", Assert.Single(relation.ChildColumns).ColumnName);
@@ -202,7 +157,7 @@ namespace Tests
 			bool opened = false;
 			WhenShown("Relations Collection Editor", form => { opened = true; form.Close(); });
 			Ui.AnswerMessageBox("OK");
-			Edit(dataSet, "Relations");
+			Ui.Edit(dataSet, "Relations");
 			Ui.Pump();
 			Assert.False(opened);
 			Assert.Empty(dataSet.Relations);
@@ -218,11 +173,11 @@ namespace Tests
 				WhenShown("Foreign Key Constraint", dialog =>
 				{
 					FillForeignKey(dialog, 1, 2, 1);
-					Click(form, "Close");
+					Ui.Click(form, "Close");
 				});
-				Click(form, "Add...");
+				Ui.Click(form, "Add...");
 			});
-			Edit(orders, "Constraints");
+			Ui.Edit(orders, "Constraints");
 			ForeignKeyConstraint key = Assert.Single(orders.Constraints.OfType<ForeignKeyConstraint>());
 			Assert.Equal("Customers", key.RelatedTable.TableName);
 			Assert.Equal("CustomerId", Assert.Single(key.Columns).ColumnName);

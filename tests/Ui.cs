@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
+using System.Drawing.Design;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 
 namespace Tests
 {
@@ -44,5 +47,57 @@ namespace Tests
 				System.Threading.Thread.Sleep(5);
 			}
 		}
+
+		/// <summary>Opens the property's editor as a designer does.</summary>
+		public static object Edit(IComponent component, string property)
+		{
+			PropertyDescriptor descriptor = TypeDescriptor.GetProperties(component)[property];
+			UITypeEditor editor = (UITypeEditor)descriptor.GetEditor(typeof(UITypeEditor));
+			EditorContext context = new EditorContext(component, descriptor);
+			return editor.EditValue(context, context, descriptor.GetValue(component));
+		}
+
+		public static T Find<T>(Control parent, Func<T, bool> which) where T : Control
+		{
+			foreach (Control control in parent.Controls)
+			{
+				T found = control as T;
+				if (found != null && which(found))
+					return found;
+				found = Find(control, which);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		public static void Click(Form form, string text)
+		{
+			Find<Button>(form, b => b.Text.Replace("&", "") == text).PerformClick();
+		}
+	}
+
+	/// <summary>
+	/// What a designer hands an editor: the sited instance, the property, and the services of
+	/// the site, with dialogs shown modally.
+	/// </summary>
+	class EditorContext : ITypeDescriptorContext, IWindowsFormsEditorService
+	{
+		readonly IComponent instance;
+		readonly PropertyDescriptor property;
+		public EditorContext(IComponent instance, PropertyDescriptor property)
+		{
+			this.instance = instance;
+			this.property = property;
+		}
+		public IContainer Container => instance.Site.Container;
+		public object Instance => instance;
+		public PropertyDescriptor PropertyDescriptor => property;
+		public object GetService(Type type) => type == typeof(IWindowsFormsEditorService) ? this : instance.Site.GetService(type);
+		public bool OnComponentChanging() => true;
+		public void OnComponentChanged() { }
+		public DialogResult ShowDialog(Form dialog) => dialog.ShowDialog();
+		public void DropDownControl(Control control) { }
+		public void CloseDropDown() { }
 	}
 }
