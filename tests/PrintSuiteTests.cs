@@ -250,6 +250,7 @@ namespace Tests
 			System.IO.Directory.CreateDirectory(folder);
 			var before = new HashSet<string>(System.IO.Directory.GetFiles(folder));
 			DocumentDesigner designer = Designer(new PrintProvider[0], new PrintProvider[] { new TextProvider { Text = Lines(120) } });
+			Preview(designer);
 			designer.Print();
 			Assert.True(designer.PageCount > 1);
 			string pdf = null;

@@ -89,8 +89,12 @@ namespace Lormenix.PrintSuite.Designer
         [Category("Print Suite")]
         public event EventHandler DocumentUpdated;
 
+        /// <summary>
+        /// Prints to the printer; the preview may have left its own controller on the document.
+        /// </summary>
         public void Print()
         {
+            printDocument.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
             printDocument.Print();
         }
 
