@@ -35,7 +35,7 @@ namespace Tests
 			statusBar.DocumentDesigner = designer;
 			toolbar.StatusBar = statusBar;
 			form.Show();
-			for (int i = 0; i < 100 && designer.PageCount == 0; i++)
+			for (int i = 0; i < 1000 && designer.PageCount == 0; i++)
 				Ui.Pump(2);
 		}
 
