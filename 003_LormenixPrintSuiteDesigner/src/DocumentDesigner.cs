@@ -165,10 +165,9 @@ namespace Lormenix.PrintSuite.Designer
 
         private void EndSection()
         {
-            int count = Section.Page.Count + Section.Content.Count;
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < providerPage.Length; i++)
                 Provider(i).CallEndPrintProvider(Notification(i, 0, 0));
-            documentProvider += count;
+            documentProvider += providerPage.Length;
             section++;
             BeginSection();
         }
@@ -254,7 +253,7 @@ namespace Lormenix.PrintSuite.Designer
         {
             if (section >= Document.Sections.Count)
                 return;
-            for (int i = 0; i < Section.Page.Count + Section.Content.Count; i++)
+            for (int i = 0; i < providerPage.Length; i++)
             {
                 QueryContentPageSettingsEventArgs args = new QueryContentPageSettingsEventArgs(section, documentPage,
                     documentProvider + i, documentContent, sectionPage, i, sectionContent, 0, 0, providerPage[i], providerContent[i], e.PageSettings);
