@@ -72,11 +72,16 @@ namespace Tests
 				(BevelShape.RightLine, false, new Point(39, 10), light),
 			};
 			foreach (var c in cases)
+				using (Panel parent = new Panel { BackColor = Color.Green })
 				using (Bevel bevel = new Bevel { Size = new Size(40, 20), Shape = c.shape, Raised = c.raised })
-				using (Bitmap bitmap = Paint(bevel))
 				{
-					Assert.Equal(c.color, bitmap.GetPixel(c.point.X, c.point.Y).ToArgb());
-					Assert.Equal(Color.Magenta.ToArgb(), bitmap.GetPixel(20, 10).ToArgb());
+					parent.Controls.Add(bevel);
+					using (Bitmap bitmap = Paint(bevel))
+					{
+						Assert.Equal(c.color, bitmap.GetPixel(c.point.X, c.point.Y).ToArgb());
+						// the middle shows the parent behind the bevel
+						Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(20, 10).ToArgb());
+					}
 				}
 		}
 
@@ -159,6 +164,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SystemWindowPlacesAChildInItsParent()
+		{
+			IntPtr parent = Win32Host.StubCreateWindow(IntPtr.Zero, "ParentClass", "Parent", WS_VISIBLE, 0, 100, 100, 400, 300);
+			IntPtr child = Win32Host.StubCreateWindow(parent, "ChildClass", "Child", WS_VISIBLE | WS_CHILD, 1, 170, 200, 50, 20);
+			SystemWindow window = new SystemWindow(child);
+			Assert.Equal(new Point(70, 100), window.Location);
+			window.Width = 400;
+			Assert.Equal(new Rectangle(70, 100, 400, 20), window.BoundsRectangle);
+			window.Left = 25;
+			Assert.Equal(25, window.Left);
+			window.Location = new Point(4, 8);
+			Assert.Equal(new Point(4, 8), window.Location);
+			new SystemWindow(parent).Location = new Point(300, 200);
+			Assert.Equal(new Point(4, 8), window.Location);
+			Assert.Equal(new Point(304, 208), window.ScreenRectangle.Location);
+		}
+
+		[Fact]
 		public void WindowInformationFindsByKindClassAndText()
 		{
 			IntPtr main = Win32Host.StubCreateWindow(IntPtr.Zero, "SearchMain", "Search main window", WS_VISIBLE, 0, 0, 0, 300, 200);
@@ -207,6 +230,22 @@ namespace Tests
 				Win32Host.StubCreateWindow(IntPtr.Zero, "EventWindow", "c", WS_VISIBLE, 0, 0, 0, 50, 50);
 				Assert.Equal(IntPtr.Zero, shown);
 			}
+		}
+
+		[Fact]
+		public void EachWinEventHearsEventsUntilDisposed()
+		{
+			int first = 0, second = 0;
+			WinEvent one = new WinEvent(), two = new WinEvent();
+			one.ObjectCreate += (s, e) => first++;
+			two.ObjectCreate += (s, e) => second++;
+			one.Active = two.Active = true;
+			Win32Host.StubCreateWindow(IntPtr.Zero, "EventWindow", "d", 0, 0, 0, 0, 50, 50);
+			Assert.Equal((1, 1), (first, second));
+			two.Dispose();
+			Win32Host.StubCreateWindow(IntPtr.Zero, "EventWindow", "e", 0, 0, 0, 0, 50, 50);
+			Assert.Equal((2, 1), (first, second));
+			one.Dispose();
 		}
 
 		[Fact]

@@ -89,10 +89,12 @@ namespace Lormenix.Nostalgia
 		public Bevel()
 		{
 			// Opaque stops the control from painting its background, so only the lines drawn in
-			// OnPaint cover what lies beneath. Supporting a transparent back colour is what allows
-			// BackColor to be set to Color.Transparent.
+			// OnPaint cover what lies beneath. Mono has no transparent windows, so there the
+			// control is not Opaque and paints its parent's background behind the lines instead.
+			// Supporting a transparent back colour is what allows BackColor to be set to
+			// Color.Transparent.
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-			SetStyle(ControlStyles.Opaque, true);
+			SetStyle(ControlStyles.Opaque, Type.GetType("Mono.Runtime") == null);
 			BackColor = Color.Transparent;
 		}
 		

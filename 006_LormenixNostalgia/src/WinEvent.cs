@@ -454,23 +454,22 @@ namespace Lormenix.Nostalgia
 		/// <summary>
 		/// Handle returned by SetWinEventHook. UnhookWinEvent needs it later.
 		/// </summary>
-		private static IntPtr Hook;		
+		private IntPtr Hook;		
 		private uint process;
 		private uint thread;
 
 		/// <summary>
 		/// The delegate lives in a field so the garbage collector cannot reclaim it while native
-		/// code still holds the callback pointer. Because the field is static, one hook and one
-		/// callback are shared by every instance of this component.
+		/// code still holds the callback pointer. Each instance of this component keeps its own
+		/// hook and callback.
 		/// </summary>
-		private static WinEventDelegate Dlg;
+		private WinEventDelegate Dlg;
 		internal delegate void WinEventDelegate (IntPtr Hook, uint EventType, IntPtr WindowHandle, int ObjectID, int ChildID, uint EventThread, uint EventTime);
 		#endregion
 
 		protected override void Dispose (bool disposing)
 		{
-			if (! disposing)
-				this.Deactivate ();
+			this.Deactivate ();
 			base.Dispose (disposing);
 		}
 

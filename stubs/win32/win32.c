@@ -306,16 +306,26 @@ EXPORT int EnableWindow(HWND h, int enable)
 	return was_disabled;
 }
 
+/* Moves a window and its children, whose rectangles are kept in screen coordinates too. */
+static void offset(Window *w, int dx, int dy)
+{
+	w->left += dx;
+	w->right += dx;
+	w->top += dy;
+	w->bottom += dy;
+	for (int i = 0; i < window_count; i++)
+		if (windows[i].alive && windows[i].parent == w->handle)
+			offset(&windows[i], dx, dy);
+}
+
 EXPORT int SetWindowPos(HWND h, HWND after, int x, int y, int cx, int cy, uint32_t flags)
 {
 	Window *w = find(h);
 	if (!w)
 		return 0;
-	if (!(flags & 2)) { /* SWP_NOMOVE */
-		w->right += x - w->left;
-		w->bottom += y - w->top;
-		w->left = x;
-		w->top = y;
+	if (!(flags & 2)) { /* SWP_NOMOVE; a child's x, y are in its parent's client coordinates */
+		Window *p = find(w->parent);
+		offset(w, x + (p ? p->left : 0) - w->left, y + (p ? p->top : 0) - w->top);
 	}
 	if (!(flags & 1)) { /* SWP_NOSIZE */
 		w->right = w->left + cx;
