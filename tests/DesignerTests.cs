@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Lormenix.PrintSuite.Designer;
@@ -35,8 +37,7 @@ namespace Tests
 			statusBar.DocumentDesigner = designer;
 			toolbar.StatusBar = statusBar;
 			form.Show();
-			for (int i = 0; i < 1000 && designer.PageCount == 0; i++)
-				Ui.Pump(2);
+			Ui.Until(() => designer.PageCount > 0);
 		}
 
 		public void Dispose()
@@ -151,12 +152,61 @@ namespace Tests
 		}
 
 		[Fact]
-		public void DraftMenuSetsTheDesignersDraftPrint()
+		public void DraftMenuRedoesThePreview()
 		{
 			Item(toolbar.Buttons.Draft, "x9").PerformClick();
 			Assert.Equal(DraftPrint.x9, designer.DraftPrint);
+			Ui.Until(() => designer.PageCount == 1);
+			Assert.Equal(1, designer.PageCount);
 			Item(toolbar.Buttons.Draft, "Off").PerformClick();
 			Assert.Equal(DraftPrint.None, designer.DraftPrint);
+			Ui.Until(() => designer.PageCount == 5);
+			Assert.Equal(5, designer.PageCount);
+		}
+
+		/// <summary>The controllers that the document's runs go through from now on.</summary>
+		List<PrintController> Runs()
+		{
+			List<PrintController> runs = new List<PrintController>();
+			preview.Document.BeginPrint += (s, e) => runs.Add(preview.Document.PrintController);
+			return runs;
+		}
+
+		[Fact]
+		public void PrintLeavesTheJoinedPreviewItsController()
+		{
+			PrintController joined = preview.Document.PrintController;
+			List<PrintController> runs = Runs();
+			toolbar.Buttons.Print.PerformClick();
+			Item(toolbar.Buttons.Draft, "x4").PerformClick();
+			Ui.Until(() => runs.Count == 2);
+			Assert.False(runs[0].IsPreview);
+			// the redo is a preview again, not a second print job
+			Assert.Same(joined, runs[1]);
+			Assert.Equal(2, designer.PageCount);
+		}
+
+		[Fact]
+		public void PreviewDialogShowsThePagesBesideTheJoinedPreview()
+		{
+			PrintController joined = preview.Document.PrintController;
+			List<PrintController> runs = Runs();
+			bool page = false;
+			Ui.WhenShown<PrintPreviewDialog>(f => true, dialog =>
+			{
+				Ui.Until(() => runs.Count == 1);
+				Control control = dialog.PrintPreviewControl;
+				using (Bitmap shown = new Bitmap(control.Width, control.Height))
+				{
+					control.DrawToBitmap(shown, new Rectangle(Point.Empty, control.Size));
+					// white pages lie across the middle of the grey control; an error leaves it grey
+					page = Enumerable.Range(0, control.Height).Any(y => shown.GetPixel(control.Width / 2, y).ToArgb() == Color.White.ToArgb());
+				}
+				dialog.Close();
+			});
+			toolbar.Buttons.PreviewDialog.PerformClick();
+			Assert.True(page);
+			Assert.Same(joined, preview.Document.PrintController);
 		}
 
 		[Fact]

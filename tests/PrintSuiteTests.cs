@@ -236,6 +236,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RightAlignedTextIsDrawnAtTheRightOfItsBounds()
+		{
+			TextProvider text = new TextProvider { Text = "right", Align = HorizontalAlignment.Right };
+			using (Bitmap page = new Bitmap(Preview(Designer(new PrintProvider[0], new PrintProvider[] { text }))[0].Image))
+			{
+				int left = Enumerable.Range(0, page.Width).First(x =>
+					Enumerable.Range(0, page.Height / 5).Any(y => page.GetPixel(x, y).ToArgb() != Color.White.ToArgb()));
+				Assert.True(left > page.Width / 2, "text starts at " + left + " of " + page.Width);
+			}
+		}
+
+		[Fact]
 		public void RichTextBoxProviderPagesItsTextToAnEnd()
 		{
 			RichTextBox box = new RichTextBox { Text = new string('x', 10000) };

@@ -48,6 +48,13 @@ namespace Tests
 			}
 		}
 
+		/// <summary>Pumps until done, for at most about ten seconds.</summary>
+		public static void Until(Func<bool> done)
+		{
+			for (int i = 0; i < 1000 && !done(); i++)
+				Pump(2);
+		}
+
 		/// <summary>Opens the property's editor as a designer does.</summary>
 		public static object Edit(IComponent component, string property)
 		{

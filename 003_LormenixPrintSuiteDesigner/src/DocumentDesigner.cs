@@ -63,14 +63,19 @@ namespace Lormenix.PrintSuite.Designer
 
         private DraftPrint draftPrint = DraftPrint.None;
         /// <summary>
-        /// Puts n by n document pages on one sheet.
+        /// Puts n by n document pages on one sheet; the joined preview is redone.
         /// </summary>
         [Category("Print Suite")]
         [DefaultValue(DraftPrint.None)]
         public DraftPrint DraftPrint
         {
             get { return draftPrint; }
-            set { draftPrint = value; }
+            set
+            {
+                draftPrint = value;
+                if (preview != null)
+                    preview.InvalidatePreview();
+            }
         }
 
         private int pageCount;
@@ -90,12 +95,31 @@ namespace Lormenix.PrintSuite.Designer
         public event EventHandler DocumentUpdated;
 
         /// <summary>
-        /// Prints to the printer; the preview may have left its own controller on the document.
+        /// Prints to the printer.
         /// </summary>
         public void Print()
         {
-            printDocument.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
-            printDocument.Print();
+            Run(new PrintControllerWithStatusDialog(new StandardPrintController()), printDocument.Print);
+        }
+
+        /// <summary>
+        /// Runs with the given controller on the document, then gives the document back the one it
+        /// had. Mono's preview controls keep a status dialog controller found on the document, so
+        /// the joined preview's controller must not be seen by a print or another preview, and
+        /// must be there again after them.
+        /// </summary>
+        private void Run(PrintController controller, Action run)
+        {
+            PrintController found = printDocument.PrintController;
+            printDocument.PrintController = controller;
+            try
+            {
+                run();
+            }
+            finally
+            {
+                printDocument.PrintController = found;
+            }
         }
 
         public DialogResult PrintDialog()
@@ -125,7 +149,7 @@ namespace Lormenix.PrintSuite.Designer
             using (PrintPreviewDialog dialog = new PrintPreviewDialog())
             {
                 dialog.Document = printDocument;
-                dialog.ShowDialog();
+                Run(new StandardPrintController(), () => dialog.ShowDialog());
             }
         }
 

@@ -127,7 +127,7 @@ namespace Lormenix.PrintSuite.Providers
                 {
                     currentPos--;
                     sz = args.Graphics.MeasureString(text.Substring(lastPos, currentPos - lastPos),
-                        Font, args.ContentBounds.Width);
+                        Font, args.ContentBounds.Width, sf);
                 } while (sz.Height > args.ContentBounds.Height && currentPos > lastPos);
 
                 if (PageBreak)
@@ -155,7 +155,7 @@ namespace Lormenix.PrintSuite.Providers
                         l--;
 
                     using (Brush b = new SolidBrush(ForeColor))
-                        args.Graphics.DrawString(text.Substring(lastPos, l - lastPos), Font, b, args.ContentBounds);
+                        args.Graphics.DrawString(text.Substring(lastPos, l - lastPos), Font, b, args.ContentBounds, sf);
                     lastPos = currentPos;
 
                     Rectangle r = args.ContentBounds;
