@@ -25,12 +25,6 @@ namespace Tests
 			GC.SuppressFinalize(host);
 		}
 
-
-
-
-
-
-
 		static void WhenShown(string title, Action<Form> act)
 		{
 			Ui.WhenShown<Form>(f => f.Text == title, act);
@@ -80,7 +74,9 @@ namespace Tests
 		static DataSet CustomersAndOrders()
 		{
 			DataSet dataSet = SitedDataSet();
-			dataSet.Tables.Add("Customers").Columns.Add("Id", typeof(int));
+			DataTable customers = dataSet.Tables.Add("Customers");
+			customers.Columns.Add("Id", typeof(int));
+			customers.Columns.Add("Name", typeof(string));
 			DataTable orders = dataSet.Tables.Add("Orders");
 			orders.Columns.Add("OrderId", typeof(int));
 			orders.Columns.Add("CustomerId", typeof(int));
@@ -89,18 +85,29 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Picks a column's name in the first row of the dialog's grid as a user does: edit the
+		/// cell, choose, leave it.
+		/// </summary>
+		static void Pick(Form dialog, int column, string name)
+		{
+			DataGridView columns = (DataGridView)dialog.Controls["dataGridView1"];
+			columns.CurrentCell = columns.Rows[0].Cells[column];
+			columns.BeginEdit(true);
+			((ComboBox)columns.EditingControl).SelectedItem = name;
+			columns.EndEdit();
+		}
+
+		/// <summary>
 		/// Fills ForeignConstraintForm as a user does: the parent table, one pair of columns (OK
 		/// stays off while only the key side is chosen), and the rules.
 		/// </summary>
-		static void FillForeignKey(Form dialog, int delete, int update, int accept)
+		static void FillForeignKey(Form dialog, string key, int delete, int update, int accept)
 		{
 			((ComboBox)dialog.Controls["parentTable"]).SelectedItem = "Customers";
 			((ComboBox)dialog.Controls["childTable"]).SelectedItem = "Orders";
-			DataGridView columns = (DataGridView)dialog.Controls["dataGridView1"];
-			columns.Rows.Add();
-			columns.Rows[0].Cells[0].Value = "Id";
+			Pick(dialog, 0, key);
 			Assert.False(dialog.Controls["ok"].Enabled);
-			columns.Rows[0].Cells[1].Value = "CustomerId";
+			Pick(dialog, 1, "CustomerId");
 			Assert.True(dialog.Controls["ok"].Enabled);
 			((ComboBox)dialog.Controls["delete"]).SelectedIndex = delete;
 			((ComboBox)dialog.Controls["update"]).SelectedIndex = update;
@@ -108,20 +115,26 @@ namespace Tests
 			Ui.Click(dialog, "OK");
 		}
 
-		[Fact]
-		public void RelationLinksTheChosenColumnsWithItsRulesAndEditingReplacesIt()
+		/// <summary>Adds a relation from Customers' key column to Orders.CustomerId in the relations editor.</summary>
+		static void AddRelation(DataSet dataSet, string key, int delete)
 		{
-			DataSet dataSet = CustomersAndOrders();
 			WhenShown("Relations Collection Editor", form =>
 			{
 				WhenShown("Relation", dialog =>
 				{
-					FillForeignKey(dialog, 2, 0, 0);
+					FillForeignKey(dialog, key, delete, 0, 0);
 					Ui.Click(form, "Close");
 				});
 				Ui.Click(form, "Add...");
 			});
 			Ui.Edit(dataSet, "Relations");
+		}
+
+		[Fact]
+		public void RelationLinksTheChosenColumnsWithItsRulesAndEditingReplacesIt()
+		{
+			DataSet dataSet = CustomersAndOrders();
+			AddRelation(dataSet, "Id", 2);
 			DataRelation relation = Assert.Single(dataSet.Relations.Cast<DataRelation>());
 			Assert.Equal("Relation1", relation.RelationName);
 			Assert.Equal("Id", Assert.Single(relation.ParentColumns).ColumnName);
@@ -150,6 +163,49 @@ namespace Tests
 			Assert.Equal(Rule.SetNull, relation.ChildKeyConstraint.DeleteRule);
 		}
 
+		/// <summary>Answers the next message box with OK; tells whether one was shown.</summary>
+		static Func<bool> AnswerMessage()
+		{
+			bool shown = false;
+			Ui.WhenShown<Form>(f => f.GetType().Name == "MessageBoxForm", box => { shown = true; Ui.Click(box, "OK"); });
+			return () => shown;
+		}
+
+		[Fact]
+		public void RelationBetweenColumnsOfDifferentTypesIsRefused()
+		{
+			DataSet dataSet = CustomersAndOrders();
+			Func<bool> message = AnswerMessage();
+			AddRelation(dataSet, "Name", 0);
+			Assert.True(message());
+			Assert.Empty(dataSet.Relations);
+		}
+
+		[Fact]
+		public void ForeignKeyThatCannotBeMadeLeavesTheEditedOne()
+		{
+			DataSet dataSet = CustomersAndOrders();
+			DataTable orders = dataSet.Tables["Orders"];
+			ForeignKeyConstraint key = new ForeignKeyConstraint("CustomerKey", dataSet.Tables["Customers"].Columns["Id"], orders.Columns["CustomerId"]);
+			orders.Constraints.Add(key);
+			Func<bool> message = AnswerMessage();
+			WhenShown("Constraints Collection Editor", form =>
+			{
+				WhenShown("Foreign Key Constraint", dialog =>
+				{
+					Pick(dialog, 0, "Name");
+					Ui.Click(dialog, "OK");
+					Ui.Click(form, "Close");
+				});
+				Ui.Find<ListBox>(form, l => true).SelectedIndex = 0;
+				Ui.Click(form, "Edit...");
+			});
+			Ui.Edit(orders, "Constraints");
+			Assert.True(message());
+			Assert.Same(key, Assert.Single(orders.Constraints.OfType<ForeignKeyConstraint>()));
+			Assert.Equal("Id", Assert.Single(key.RelatedColumns).ColumnName);
+		}
+
 		[Fact]
 		public void RelationsEditorWarnsWhenThereAreNoTables()
 		{
@@ -172,7 +228,7 @@ namespace Tests
 			{
 				WhenShown("Foreign Key Constraint", dialog =>
 				{
-					FillForeignKey(dialog, 1, 2, 1);
+					FillForeignKey(dialog, "Id", 1, 2, 1);
 					Ui.Click(form, "Close");
 				});
 				Ui.Click(form, "Add...");

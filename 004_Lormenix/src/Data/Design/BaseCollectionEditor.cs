@@ -141,8 +141,9 @@ namespace Lormenix.Data.Design
                 ConstraintCollectionEditor constraints = (ConstraintCollectionEditor)editor;
                 ForeignConstraintForm dialog = new ForeignConstraintForm();
                 dialog.SetConstraint(constraints.table, null);
-                if (ShowDialog(dialog) == DialogResult.OK)
-                    constraints.AddConstraint(dialog.CreateConstraint());
+                Constraint created;
+                if (ShowDialog(dialog) == DialogResult.OK && (created = CreateConstraint(dialog)) != null)
+                    constraints.AddConstraint(created);
             }
 
             protected virtual void edit_Click(object sender, EventArgs e)
@@ -154,10 +155,31 @@ namespace Lormenix.Data.Design
                 ConstraintCollectionEditor constraints = (ConstraintCollectionEditor)editor;
                 ForeignConstraintForm dialog = new ForeignConstraintForm();
                 dialog.SetConstraint(constraints.table, constraint);
-                if (ShowDialog(dialog) == DialogResult.OK)
+                Constraint created;
+                if (ShowDialog(dialog) == DialogResult.OK && (created = CreateConstraint(dialog)) != null)
                 {
                     constraints.DestroyInstance(constraint);
-                    constraints.AddConstraint(dialog.CreateConstraint());
+                    constraints.AddConstraint(created);
+                    // A foreign key refused with a message gives the old one back.
+                    if (constraints.table.Constraints.IndexOf(created) < 0)
+                        constraints.AddConstraint(constraint);
+                }
+            }
+
+            /// <summary>
+            /// The foreign key that the dialog describes, or null once a message has told why it
+            /// cannot be made.
+            /// </summary>
+            static Constraint CreateConstraint(ForeignConstraintForm dialog)
+            {
+                try
+                {
+                    return dialog.CreateConstraint();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return null;
                 }
             }
 

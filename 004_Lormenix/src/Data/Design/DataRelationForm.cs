@@ -5,6 +5,7 @@
 using System;
 using System.Data;
 using System.Resources;
+using System.Windows.Forms;
 
 namespace Lormenix.Data.Design
 {
@@ -46,23 +47,44 @@ namespace Lormenix.Data.Design
 
         internal void CreateRelatioin(RelationCollectionEditor editor)
         {
+            ReplaceRelation(editor, null);
+        }
+
+        /// <summary>
+        /// Makes the relation from the chosen columns and puts it in place of the given one, if
+        /// any. A relation that cannot be made or added is shown as a message and changes nothing.
+        /// </summary>
+        internal void ReplaceRelation(RelationCollectionEditor editor, DataRelation relation)
+        {
             DataColumn[] parentColumns, childColumns;
             CreateDataColumns(out parentColumns, out childColumns);
-            DataRelation relation = new DataRelation(ConstraintName, parentColumns, childColumns);
-            editor.AddReleation(relation);
-            ForeignKeyConstraint constraint = relation.ChildKeyConstraint;
+            DataRelation created;
+            try
+            {
+                created = new DataRelation(ConstraintName, parentColumns, childColumns);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            if (relation != null)
+            {
+                editor.RemoveRelation(relation);
+            }
+            editor.AddReleation(created);
+            if (created.DataSet == null && relation != null)
+            {
+                // The new one was refused with a message; the old one goes back.
+                editor.AddReleation(relation);
+            }
+            ForeignKeyConstraint constraint = created.ChildKeyConstraint;
             if (constraint != null)
             {
                 constraint.AcceptRejectRule = accept.SelectedIndex == 1 ? AcceptRejectRule.Cascade : AcceptRejectRule.None;
                 constraint.DeleteRule = GetRule(delete);
                 constraint.UpdateRule = GetRule(update);
             }
-        }
-
-        internal void ReplaceRelation(RelationCollectionEditor editor, DataRelation relation)
-        {
-            editor.RemoveRelation(relation);
-            CreateRelatioin(editor);
         }
     }
 }

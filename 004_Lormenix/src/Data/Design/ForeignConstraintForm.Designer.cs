@@ -45,6 +45,9 @@ namespace Lormenix.Data.Design
             this.parentTable.SelectedIndexChanged += new EventHandler(this.SetParentColumns);
             this.columns.CurrentCellDirtyStateChanged += new EventHandler(this.OnCurrentCellDirtyStateChanged);
             this.columns.CellValueChanged += new DataGridViewCellEventHandler(this.OnCellValueChanged);
+            // Under Mono a value picked in the new row reads as empty until the edit ends and the
+            // current cell moves on to the next new row, so OK follows the picked values from there.
+            this.columns.CurrentCellChanged += delegate { this.ok.Enabled = this.IsDataValid(); };
         }
 
         public bool IsDataValid()
