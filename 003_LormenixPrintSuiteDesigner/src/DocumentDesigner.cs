@@ -307,6 +307,16 @@ namespace Lormenix.PrintSuite.Designer
         private void EndPrint(object sender, PrintEventArgs e)
         {
             pageCount = sheets;
+            // Handlers may pump messages, as the status bar does. While a preview is joined they
+            // run after the run, so that a pending paint cannot start a preview again inside it.
+            if (preview != null && preview.IsHandleCreated)
+                preview.BeginInvoke(new MethodInvoker(RaiseDocumentUpdated));
+            else
+                RaiseDocumentUpdated();
+        }
+
+        private void RaiseDocumentUpdated()
+        {
             if (DocumentUpdated != null)
                 DocumentUpdated(this, EventArgs.Empty);
         }
