@@ -163,19 +163,11 @@ namespace Tests
 			Assert.Equal(Rule.SetNull, relation.ChildKeyConstraint.DeleteRule);
 		}
 
-		/// <summary>Answers the next message box with OK; tells whether one was shown.</summary>
-		static Func<bool> AnswerMessage()
-		{
-			bool shown = false;
-			Ui.WhenShown<Form>(f => f.GetType().Name == "MessageBoxForm", box => { shown = true; Ui.Click(box, "OK"); });
-			return () => shown;
-		}
-
 		[Fact]
 		public void RelationBetweenColumnsOfDifferentTypesIsRefused()
 		{
 			DataSet dataSet = CustomersAndOrders();
-			Func<bool> message = AnswerMessage();
+			Func<bool> message = Ui.AnswerMessageBox("OK");
 			AddRelation(dataSet, "Name", 0);
 			Assert.True(message());
 			Assert.Empty(dataSet.Relations);
@@ -188,7 +180,7 @@ namespace Tests
 			DataTable orders = dataSet.Tables["Orders"];
 			ForeignKeyConstraint key = new ForeignKeyConstraint("CustomerKey", dataSet.Tables["Customers"].Columns["Id"], orders.Columns["CustomerId"]);
 			orders.Constraints.Add(key);
-			Func<bool> message = AnswerMessage();
+			Func<bool> message = Ui.AnswerMessageBox("OK");
 			WhenShown("Constraints Collection Editor", form =>
 			{
 				WhenShown("Foreign Key Constraint", dialog =>

@@ -28,15 +28,21 @@ namespace Tests
 			timer.Start();
 		}
 
-		/// <summary>Clicks the button of the next message box whose text is given.</summary>
-		public static void AnswerMessageBox(string button)
+		/// <summary>
+		/// Clicks the button of the next message box whose text is given; tells whether one was
+		/// shown.
+		/// </summary>
+		public static Func<bool> AnswerMessageBox(string button)
 		{
+			bool shown = false;
 			WhenShown<Form>(f => f.GetType().Name == "MessageBoxForm", form =>
 			{
+				shown = true;
 				foreach (Control c in form.Controls)
 					if (c is Button b && b.Text.Replace("&", "") == button)
 						b.PerformClick();
 			});
+			return () => shown;
 		}
 
 		public static void Pump(int times = 20)
