@@ -99,10 +99,11 @@ namespace Tests
 
 		/// <summary>
 		/// Fills ForeignConstraintForm as a user does: the parent table, one pair of columns (OK
-		/// stays off while only the key side is chosen), and the rules.
+		/// is off until the pair is complete), and the rules.
 		/// </summary>
 		static void FillForeignKey(Form dialog, string key, int delete, int update, int accept)
 		{
+			Assert.False(dialog.Controls["ok"].Enabled);
 			((ComboBox)dialog.Controls["parentTable"]).SelectedItem = "Customers";
 			((ComboBox)dialog.Controls["childTable"]).SelectedItem = "Orders";
 			Pick(dialog, 0, key);

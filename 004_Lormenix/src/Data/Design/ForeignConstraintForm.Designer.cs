@@ -46,8 +46,9 @@ namespace Lormenix.Data.Design
             this.columns.CurrentCellDirtyStateChanged += new EventHandler(this.OnCurrentCellDirtyStateChanged);
             this.columns.CellValueChanged += new DataGridViewCellEventHandler(this.OnCellValueChanged);
             // Under Mono a value picked in the new row reads as empty until the edit ends and the
-            // current cell moves on to the next new row, so OK follows the picked values from there.
-            this.columns.CurrentCellChanged += delegate { this.ok.Enabled = this.IsDataValid(); };
+            // current cell moves on to the next new row, so OK follows the picked values from there;
+            // with only the new row (nothing picked yet) it stays off.
+            this.columns.CurrentCellChanged += delegate { this.ok.Enabled = this.columns.RowCount > 1 && this.IsDataValid(); };
         }
 
         public bool IsDataValid()
@@ -78,6 +79,7 @@ namespace Lormenix.Data.Design
         public void AddTableColumns(DataTable table, DataGridViewComboBoxCell.ObjectCollection items)
         {
             this.columns.Rows.Clear();
+            this.ok.Enabled = false;
             items.Clear();
             items.Add("");
             foreach (DataColumn col in table.Columns)
