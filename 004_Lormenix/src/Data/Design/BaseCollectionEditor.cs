@@ -142,7 +142,7 @@ namespace Lormenix.Data.Design
                 ForeignConstraintForm dialog = new ForeignConstraintForm();
                 dialog.SetConstraint(constraints.table, null);
                 Constraint created;
-                if (ShowDialog(dialog) == DialogResult.OK && (created = CreateConstraint(dialog)) != null)
+                if (ShowDialog(dialog) == DialogResult.OK && (created = ForeignConstraintForm.Create(dialog.CreateConstraint)) != null)
                     constraints.AddConstraint(created);
             }
 
@@ -156,30 +156,13 @@ namespace Lormenix.Data.Design
                 ForeignConstraintForm dialog = new ForeignConstraintForm();
                 dialog.SetConstraint(constraints.table, constraint);
                 Constraint created;
-                if (ShowDialog(dialog) == DialogResult.OK && (created = CreateConstraint(dialog)) != null)
+                if (ShowDialog(dialog) == DialogResult.OK && (created = ForeignConstraintForm.Create(dialog.CreateConstraint)) != null)
                 {
                     constraints.DestroyInstance(constraint);
                     constraints.AddConstraint(created);
                     // A foreign key refused with a message gives the old one back.
                     if (constraints.table.Constraints.IndexOf(created) < 0)
                         constraints.AddConstraint(constraint);
-                }
-            }
-
-            /// <summary>
-            /// The foreign key that the dialog describes, or null once a message has told why it
-            /// cannot be made.
-            /// </summary>
-            static Constraint CreateConstraint(ForeignConstraintForm dialog)
-            {
-                try
-                {
-                    return dialog.CreateConstraint();
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
-                    return null;
                 }
             }
 

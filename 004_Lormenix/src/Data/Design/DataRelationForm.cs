@@ -5,7 +5,6 @@
 using System;
 using System.Data;
 using System.Resources;
-using System.Windows.Forms;
 
 namespace Lormenix.Data.Design
 {
@@ -58,14 +57,9 @@ namespace Lormenix.Data.Design
         {
             DataColumn[] parentColumns, childColumns;
             CreateDataColumns(out parentColumns, out childColumns);
-            DataRelation created;
-            try
+            DataRelation created = Create(() => new DataRelation(ConstraintName, parentColumns, childColumns));
+            if (created == null)
             {
-                created = new DataRelation(ConstraintName, parentColumns, childColumns);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
                 return;
             }
             if (relation != null)

@@ -298,6 +298,22 @@ namespace Lormenix.Data.Design
             return constraint;
         }
 
+        /// <summary>
+        /// What create makes from the dialog, or null once a message has told why it cannot be made.
+        /// </summary>
+        internal static T Create<T>(Func<T> create) where T : class
+        {
+            try
+            {
+                return create();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return null;
+            }
+        }
+
 
         #region Windows Form Designer generated code
 
