@@ -32,7 +32,7 @@ namespace Lormenix.PrintSuite
                 do
                 {
                     t = t.BaseType;
-                    image = ToolboxBitmapAttribute.GetImageFromResource(t, null, false);
+                    image = t == null ? null : ToolboxBitmapAttribute.GetImageFromResource(t, null, false);
                 }
                 while (image == null && t != null);
             }
@@ -206,6 +206,7 @@ namespace Lormenix.PrintSuite
             About about1 = new About();
             about1.Version = version;
             about1.ShowDialog();
+            about1.Dispose();
         }
         /// <summary>
         /// Get Product Version Info string

@@ -175,6 +175,7 @@ namespace Lormenix.PrintSuite.Designer
                 current.Expand();
                 ValidateControls();
             }
+            form.Dispose();
         }
 
         private void treeViewSections_AfterSelect(object sender, TreeViewEventArgs e)

@@ -51,6 +51,7 @@ namespace Lormenix.PrintSuite.Designer
                     transaction.Commit();
                 }
             }
+            form.Dispose();
 
             return value;
         }
