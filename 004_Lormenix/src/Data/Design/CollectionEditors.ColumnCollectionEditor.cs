@@ -78,9 +78,10 @@ namespace Lormenix.Data.Design
             {
                 changeService.OnComponentChanging(Context.Instance, prop);
                 // An exception from Remove skips the changed notification and is shown as a
-                // message.
+                // message. A removed column leaves the design container too.
                 columns.Remove(instance as DataColumn);
                 changeService.OnComponentChanged(Context.Instance, prop, null, null);
+                base.DestroyInstance(instance);
             }
             catch (Exception ex)
             {

@@ -39,7 +39,8 @@ namespace Lormenix.Data.Design
         protected override void DestroyInstance(object instance)
         {
             // Needs the context instance to be a sited component. If Remove throws, the changed
-            // notification is skipped and the message is shown.
+            // notification is skipped and the message is shown; else the table leaves the design
+            // container too.
             IComponentChangeService changeService = (IComponentChangeService)(Context.Instance as IComponent).Site.GetService(typeof(IComponentChangeService));
             MemberDescriptor prop = TypeDescriptor.GetProperties(Context.Instance)["Tables"];
 
@@ -48,6 +49,7 @@ namespace Lormenix.Data.Design
                 changeService.OnComponentChanging(Context.Instance, prop);
                 tables.Remove(instance as DataTable);
                 changeService.OnComponentChanged(Context.Instance, prop, null, null);
+                base.DestroyInstance(instance);
             }
             catch (Exception ex)
             {
@@ -72,16 +74,15 @@ namespace Lormenix.Data.Design
             {
                 changeService.OnComponentChanging(Context.Instance, prop);
                 tables.Add(table);
+                // The table joins the design container only after a successful Add; it is
+                // returned either way.
+                Context.Container.Add(table as IComponent);
                 changeService.OnComponentChanged(Context.Instance, prop, null, null);
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
-            
-            // This runs after the try block, so the table joins the design container and is
-            // returned even when Add failed.
-            Context.Container.Add(table as IComponent);
 
             return table;
         }

@@ -46,13 +46,13 @@ namespace Lormenix.Data.Design
             this.columns.CurrentCellDirtyStateChanged += new EventHandler(this.OnCurrentCellDirtyStateChanged);
             this.columns.CellValueChanged += new DataGridViewCellEventHandler(this.OnCellValueChanged);
             // Under Mono a value picked in the new row reads as empty until the edit ends and the
-            // current cell moves on to the next new row, so OK follows the picked values from there;
-            // with only the new row (nothing picked yet) it stays off.
-            this.columns.CurrentCellChanged += delegate { this.ok.Enabled = this.columns.RowCount > 1 && this.IsDataValid(); };
+            // current cell moves on to the next new row, so OK follows the picked values from there.
+            this.columns.CurrentCellChanged += delegate { this.ok.Enabled = this.IsDataValid(); };
         }
 
         public bool IsDataValid()
         {
+            bool pair = false;
             foreach (DataGridViewRow row in this.columns.Rows)
             {
                 string key = (string)row.Cells[0].Value;
@@ -62,8 +62,10 @@ namespace Lormenix.Data.Design
                 {
                     return false;
                 }
+                pair |= !string.IsNullOrEmpty(key);
             }
-            return true;
+            // A constraint needs at least one pair of columns.
+            return pair;
         }
 
         void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
