@@ -14,6 +14,7 @@ namespace Lormenix.Nostalgia
 			AboutForm dlg = new AboutForm();
 			dlg.Version = version;
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 		
 		internal static string GetVersion(object obj)

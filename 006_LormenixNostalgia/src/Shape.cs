@@ -42,6 +42,8 @@ namespace Lormenix.Nostalgia
        // (0,39).
        Rect.Width  -= 1;
        Rect.Height -= 1;
+       // A thick pen or a tiny control can leave no corner at all; an arc needs at least a pixel.
+       Round = Math.Max(Round, 1);
        Rectangle corner = new Rectangle(Rect.Location, new Size(Round, Round));
 
        path.AddArc(corner, 180, 90);
@@ -152,6 +154,7 @@ namespace Lormenix.Nostalgia
               else round = Height / 5;
               GraphicsPath path = CreateRoundRectPath(ClientRectangle,round);
               e.Graphics.FillPath(brush, path);
+              path.Dispose();
               rectangle = ClientRectangle;
               rectangle.Inflate(-Pen.Width / 2, -Pen.Width / 2);
               // The outline corner shrinks by four pen widths so it stays inside the filled curve.
@@ -162,6 +165,7 @@ namespace Lormenix.Nostalgia
               path = CreateRoundRectPath(new Rectangle(rectangle.Left, rectangle.Top,
                 rectangle.Width - PenOdd(), rectangle.Height - PenOdd()),round);
               e.Graphics.DrawPath(pen, path);
+              path.Dispose();
               break;
               #endregion
               #region RoundSquare
@@ -171,6 +175,7 @@ namespace Lormenix.Nostalgia
               round = rectangle.Height / 5;
               path = CreateRoundRectPath(rectangle, round);
               e.Graphics.FillPath(brush, path);
+              path.Dispose();
               rectangle.Inflate(-Pen.Width / 2, -Pen.Width / 2);
               if(rectangle.Width <= rectangle.Height)
                 round = (rectangle.Width - 4 * Pen.Width)/5;
@@ -178,6 +183,7 @@ namespace Lormenix.Nostalgia
               path = CreateRoundRectPath(new Rectangle(rectangle.Left, rectangle.Top,
                 rectangle.Width - PenOdd(), rectangle.Height - PenOdd()),round);
               e.Graphics.DrawPath(pen, path);
+              path.Dispose();
               break;
               #endregion
               #region Oval
@@ -188,14 +194,16 @@ namespace Lormenix.Nostalgia
               else round = Height;
               path = CreateRoundRectPath(ClientRectangle,round);
               e.Graphics.FillPath(brush, path);
+              path.Dispose();
               rectangle = ClientRectangle;
               rectangle.Inflate(-Pen.Width / 2, -Pen.Width / 2);
               if(rectangle.Width <= rectangle.Height)
-                round = rectangle.Width - Pen.Width/2 - PenOdd() - 10;
+                round = rectangle.Width - Pen.Width/2 - PenOdd();
               else round = rectangle.Height - Pen.Width/2  - PenOdd();
               path = CreateRoundRectPath(new Rectangle(rectangle.Left, rectangle.Top,
                 rectangle.Width - PenOdd(), rectangle.Height - PenOdd()),round);
               e.Graphics.DrawPath(pen, path);
+              path.Dispose();
               break;
               #endregion
           }

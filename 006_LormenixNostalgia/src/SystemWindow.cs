@@ -119,9 +119,10 @@ namespace Lormenix.Nostalgia
             get
             {
                 // Only text starting with the character 0xFF and at least two characters long is
-                // treated as carrying a resource identifier; anything else gives 0.
+                // treated as carrying a resource identifier, the second character; anything else
+                // gives 0.
                 if (Valid() && Text.Length > 1 && Text[0] == 0xFF)
-                    return ((uint)Text[0] + (uint)Text[1]) >> 16;
+                    return (uint)Text[1];
                 return 0;
             }
         }
@@ -278,14 +279,14 @@ namespace Lormenix.Nostalgia
         /// <summary>
         /// Gets application instance.
         /// </summary>
-        public uint AppInstance
+        public IntPtr AppInstance
         {
             get
             {
                 if (Valid())
-                    return Win32.GetWindowLong(Handle, Win32.GWL_HINSTANCE);
+                    return Win32.GetWindowLongPtr(Handle, Win32.GWL_HINSTANCE);
                 else
-                    return 0;
+                    return IntPtr.Zero;
             }
         }
 
@@ -326,14 +327,14 @@ namespace Lormenix.Nostalgia
         /// <summary>
         /// Gets dialog procedure or window procedure.
         /// </summary>
-        public uint Function
+        public IntPtr Function
         {
             get
             {
                 if (Valid())
-                    return Win32.GetWindowLong(Handle, Win32.GWL_WNDPROC);
+                    return Win32.GetWindowLongPtr(Handle, Win32.GWL_WNDPROC);
                 else
-                    return 0;
+                    return IntPtr.Zero;
             }
         }
 
@@ -375,11 +376,16 @@ namespace Lormenix.Nostalgia
             set
             {
                 // SWP_NOZORDER and SWP_NOACTIVATE move and resize the window without changing
-                // stacking order or activating it.
+                // stacking order or activating it. SetWindowPos takes a child's position in its
+                // parent's client coordinates.
                 if (Valid() && ScreenRectangle != value)
+                {
+                    Point location = value.Location;
+                    Win32.MapWindowPoints(Win32.GetDesktopWindow(), Win32.GetAncestor(Handle, Win32.GA_PARENT), ref location, 1);
                     Win32.SetWindowPos(Handle, IntPtr.Zero,
-                        value.Left, value.Top, value.Width, value.Height, Win32.SWP_NOZORDER | Win32.SWP_NOACTIVATE
+                        location.X, location.Y, value.Width, value.Height, Win32.SWP_NOZORDER | Win32.SWP_NOACTIVATE
                     );
+                }
             }
         }
 
@@ -397,9 +403,10 @@ namespace Lormenix.Nostalgia
                     // location is converted.
                     Rectangle screenRect = this.ScreenRectangle;
                     Point clientRectP = this.ScreenRectangle.Location;
-                    // The top-left corner is mapped from desktop to parent coordinates; a window
-                    // without a parent keeps screen coordinates, since Parent is then zero.
-                    Win32.MapWindowPoints(Win32.GetDesktopWindow(), Parent, ref clientRectP, 1);
+                    // The top-left corner is mapped from desktop to parent coordinates; a top-level
+                    // window, owned or not, keeps screen coordinates, since its parent is then the
+                    // desktop (Parent would name the owner).
+                    Win32.MapWindowPoints(Win32.GetDesktopWindow(), Win32.GetAncestor(Handle, Win32.GA_PARENT), ref clientRectP, 1);
                     return new Rectangle(clientRectP.X, clientRectP.Y, screenRect.Width, screenRect.Height);
                 }
                 else
@@ -410,8 +417,9 @@ namespace Lormenix.Nostalgia
                 if (Valid() && BoundsRectangle != value)
                 {
                     Point clientRectP = value.Location;
-                    // The location is passed to ScreenRectangle unchanged, so it is used as screen
-                    // coordinates when set.
+                    // The location is mapped back from parent to desktop coordinates for
+                    // ScreenRectangle.
+                    Win32.MapWindowPoints(Win32.GetAncestor(Handle, Win32.GA_PARENT), Win32.GetDesktopWindow(), ref clientRectP, 1);
                     ScreenRectangle = new Rectangle(clientRectP.X, clientRectP.Y, value.Width, value.Height);
                 }
             }

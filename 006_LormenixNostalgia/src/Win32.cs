@@ -21,6 +21,8 @@ namespace Lormenix.Nostalgia
 		public const int GWL_STYLE = -16;
 		public const int GWL_EXSTYLE = -20;
 
+		public const uint GA_PARENT = 1;
+
 		public const int GCLP_HBRBACKGROUND = -10;
 		public const int GCLP_HCURSOR = -12;
 		public const int GCLP_HICON = -14;
@@ -93,11 +95,15 @@ namespace Lormenix.Nostalgia
 		[DllImport("user32.dll", CharSet = CharSet.Auto)]
 		public static extern uint GetWindowLong(IntPtr hWnd, int nIndex);
 		[DllImport("user32.dll", CharSet = CharSet.Auto)]
+		public static extern IntPtr GetWindowLongPtr(IntPtr hWnd, int nIndex);
+		[DllImport("user32.dll", CharSet = CharSet.Auto)]
 		public static extern IntPtr GetClassLongPtr(IntPtr hWnd, int nIndex);
 		[DllImport("user32.dll")]
 		public static extern uint GetWindowThreadProcessId(IntPtr hWnd, out uint lpdwProcessId);
 		[DllImport("user32.dll")]
 		public static extern IntPtr GetParent(IntPtr hWnd);
+		[DllImport("user32.dll")]
+		public static extern IntPtr GetAncestor(IntPtr hwnd, uint gaFlags);
 		[DllImport("user32.dll")]
 		public static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
 		[DllImport("user32.dll")]
@@ -150,6 +156,8 @@ namespace Lormenix.Nostalgia
 		public static extern bool LookupPrivilegeValue(string lpSystemName, string lpName, out long lpLuid);
 		[DllImport("advapi32.dll", SetLastError = true)]
 		public static extern bool AdjustTokenPrivileges(IntPtr TokenHandle, bool DisableAllPrivileges, ref TokPriv1Luid NewState, int BufferLength, IntPtr PreviousState, IntPtr ReturnLength);
+		[DllImport("kernel32.dll")]
+		public static extern bool CloseHandle(IntPtr hObject);
 		[DllImport("kernel32.dll")]
 		public static extern bool SetSystemPowerState(bool fSuspend, bool fForce);
 		[DllImport("user32.dll")]

@@ -37,6 +37,7 @@ namespace Lormenix.Nostalgia
 				tkp.Count = 1;
 				tkp.Attr = 2;
 				result = Win32.AdjustTokenPrivileges(hToken, false, ref tkp, 0, IntPtr.Zero, IntPtr.Zero);
+				Win32.CloseHandle(hToken);
 			}
 			return result;
 		}

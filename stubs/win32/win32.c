@@ -22,6 +22,7 @@ typedef intptr_t HWND;
 #define WS_DISABLED 0x08000000u
 #define WS_MINIMIZE 0x20000000u
 #define WS_MAXIMIZE 0x01000000u
+#define WS_POPUP 0x80000000u
 #define WS_EX_TOPMOST 0x8u
 
 enum { EVENT_SYSTEM_ALERT = 2, EVENT_SYSTEM_FOREGROUND = 3, EVENT_SYSTEM_DIALOGSTART = 0x10,
@@ -79,6 +80,12 @@ static Window *find(HWND h)
 		if (windows[i].alive && windows[i].handle == h)
 			return &windows[i];
 	return NULL;
+}
+
+/* A popup's parent field holds its owner (what GetParent answers); it is a top-level window. */
+static HWND parent_of(const Window *w)
+{
+	return w->style & WS_POPUP ? 0 : w->parent;
 }
 
 static void raise_event(uint32_t event, Window *w, int32_t idObject, int32_t idChild)
@@ -314,7 +321,7 @@ static void offset(Window *w, int dx, int dy)
 	w->top += dy;
 	w->bottom += dy;
 	for (int i = 0; i < window_count; i++)
-		if (windows[i].alive && windows[i].parent == w->handle)
+		if (windows[i].alive && parent_of(&windows[i]) == w->handle)
 			offset(&windows[i], dx, dy);
 }
 
@@ -324,7 +331,7 @@ EXPORT int SetWindowPos(HWND h, HWND after, int x, int y, int cx, int cy, uint32
 	if (!w)
 		return 0;
 	if (!(flags & 2)) { /* SWP_NOMOVE; a child's x, y are in its parent's client coordinates */
-		Window *p = find(w->parent);
+		Window *p = find(parent_of(w));
 		offset(w, x + (p ? p->left : 0) - w->left, y + (p ? p->top : 0) - w->top);
 	}
 	if (!(flags & 1)) { /* SWP_NOSIZE */
@@ -342,19 +349,26 @@ EXPORT int SetWindowPos(HWND h, HWND after, int x, int y, int cx, int cy, uint32
 	return 1;
 }
 
-EXPORT uint32_t GetWindowLong(HWND h, int index)
+/* Pointer values (GWL_WNDPROC, GWL_HINSTANCE) are answered by GetWindowLongPtr alone, as on 64-bit
+ * Windows; GetWindowLong gives 0 for them. */
+EXPORT intptr_t GetWindowLongPtr(HWND h, int index)
 {
 	Window *w = find(h);
 	if (!w)
 		return 0;
 	switch (index) {
-	case -4: return (uint32_t)(0x500000 + (w->cls[0] << 8) + strlen(w->cls)); /* GWL_WNDPROC */
-	case -6: return 0x400000 + w->pid; /* GWL_HINSTANCE */
+	case -4: return (intptr_t)0x7F0000500000 + (w->cls[0] << 8) + strlen(w->cls); /* GWL_WNDPROC */
+	case -6: return (intptr_t)0x7F0000400000 + w->pid; /* GWL_HINSTANCE */
 	case -12: return (uint32_t)w->id;
 	case -16: return w->style;
 	case -20: return w->exstyle;
 	}
 	return 0;
+}
+
+EXPORT uint32_t GetWindowLong(HWND h, int index)
+{
+	return index == -4 || index == -6 ? 0 : (uint32_t)GetWindowLongPtr(h, index);
 }
 
 /* Class values: the class's window procedure, icons, cursor, background brush and style. */
@@ -364,7 +378,7 @@ EXPORT intptr_t GetClassLongPtr(HWND h, int index)
 	if (!w)
 		return 0;
 	switch (index) {
-	case -24: return (intptr_t)GetWindowLong(h, -4);
+	case -24: return GetWindowLongPtr(h, -4);
 	case -14: return 0x20000 + (w->cls[0] << 4);
 	case -34: return 0x21000 + (w->cls[0] << 4);
 	case -12: return cursors[0];
@@ -385,6 +399,12 @@ EXPORT uint32_t GetWindowThreadProcessId(HWND h, uint32_t *pid)
 EXPORT HWND GetParent(HWND h) { Window *w = find(h); return w ? w->parent : 0; }
 EXPORT HWND GetMenu(HWND h) { Window *w = find(h); return w ? w->menu : 0; }
 EXPORT HWND GetDesktopWindow(void) { init(); return windows[0].handle; }
+/* GA_PARENT: the parent, or the desktop for a top-level window (owned or not). */
+EXPORT HWND GetAncestor(HWND h, uint32_t flags)
+{
+	Window *w = find(h);
+	return !w || flags != 1 ? 0 : parent_of(w) ? parent_of(w) : GetDesktopWindow();
+}
 
 EXPORT HWND SetParent(HWND h, HWND parent)
 {
@@ -452,7 +472,7 @@ EXPORT HWND FindWindowEx(HWND parent, HWND after, const char *cls, const char *t
 			;
 	for (i = after ? i + 1 : 1; i < window_count; i++) {
 		Window *w = &windows[i];
-		if (w->alive && w->parent == (parent == GetDesktopWindow() ? 0 : parent)
+		if (w->alive && parent_of(w) == (parent == GetDesktopWindow() ? 0 : parent)
 			&& (!cls || !strcasecmp(cls, w->cls)) && (!text || !strcmp(text, w->text)))
 			return w->handle;
 	}
@@ -464,7 +484,7 @@ typedef int (*EnumProc)(HWND, intptr_t);
 static int enum_children(HWND parent, EnumProc proc, intptr_t param)
 {
 	for (int i = 1; i < window_count; i++)
-		if (windows[i].alive && windows[i].parent == parent) {
+		if (windows[i].alive && parent_of(&windows[i]) == parent) {
 			HWND h = windows[i].handle;
 			if (!proc(h, param) || !enum_children(h, proc, param))
 				return 0;
@@ -476,7 +496,7 @@ EXPORT int EnumWindows(EnumProc proc, intptr_t param)
 {
 	init();
 	for (int i = 1; i < window_count; i++)
-		if (windows[i].alive && windows[i].parent == 0 && !proc(windows[i].handle, param))
+		if (windows[i].alive && parent_of(&windows[i]) == 0 && !proc(windows[i].handle, param))
 			break;
 	return 1;
 }
@@ -580,6 +600,7 @@ typedef struct { int32_t count; int64_t luid; int32_t attr; } TOKEN_PRIVILEGES1;
 #pragma pack(pop)
 
 EXPORT intptr_t GetCurrentProcess(void) { return -1; }
+EXPORT int CloseHandle(intptr_t handle) { return handle == 0x7000; }
 
 EXPORT int OpenProcessToken(intptr_t process, uint32_t access, intptr_t *token)
 {
