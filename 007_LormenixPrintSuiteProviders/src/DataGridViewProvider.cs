@@ -111,9 +111,9 @@ namespace Lormenix.PrintSuite.Providers
                 Image image = DataGridView[args.Column, args.Row - AddedRows].FormattedValue as Image;
                 if (image != null)
                 {
+                    System.Drawing.Drawing2D.GraphicsState state = args.Graphics.Save();
                     args.Graphics.InterpolationMode = ImagesInterpolationMode;
                     args.Graphics.SmoothingMode = ImagesSmoothingMode;
-                    System.Drawing.Drawing2D.GraphicsState state = args.Graphics.Save();
 
                     args.Graphics.DrawImage(image, args.CellBounds);
 

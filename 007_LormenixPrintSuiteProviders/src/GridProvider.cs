@@ -278,10 +278,10 @@ namespace Lormenix.PrintSuite.Providers
 			switch (CellClip)
 			{
 				case CellClipMode.Cell:
-					args.Graphics.Clip = new Region(args.CellBounds);
+					args.Graphics.SetClip(args.CellBounds);
 					break;
 				case CellClipMode.Padding:
-					args.Graphics.Clip = new Region(args.CellPaddingBounds);
+					args.Graphics.SetClip(args.CellPaddingBounds);
 					break;
 			}
 			try
@@ -290,7 +290,7 @@ namespace Lormenix.PrintSuite.Providers
 			}
 			finally
 			{
-				args.Graphics.Clip = new Region();
+				args.Graphics.ResetClip();
 			}
 			CallPrintCellBorders(args);
 			args.Graphics.Restore(gs);
@@ -322,6 +322,7 @@ namespace Lormenix.PrintSuite.Providers
 				if (args.CellLayout.Borders.Bottom)
 					args.Graphics.DrawLine(p, new Point(args.CellBounds.Left, args.CellBounds.Bottom), new Point(args.CellBounds.Right, args.CellBounds.Bottom));
 			}
+			p.Dispose();
 		}
 		public virtual void OnPrintCellContent(PrintCellEventArgs args)
 		{}
@@ -370,7 +371,7 @@ namespace Lormenix.PrintSuite.Providers
 							data.EndCol > c)
 						{
 							data.EndCol = c;
-							CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, data.BeginCol, data.BeginRow, data.ColumnPortion, data.RowPortion, c - data.BeginCol + 1, data.BeginRow, SpanChangeAction.Modified);
+							CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, data.BeginCol, data.BeginRow, data.ColumnPortion, data.RowPortion, c - data.BeginCol + 1, data.EndRow - data.BeginRow + 1, SpanChangeAction.Modified);
 							
 							CallCellSpanChanged(changedArgs);
 						}
@@ -424,7 +425,7 @@ namespace Lormenix.PrintSuite.Providers
 							data.EndRow > r)
 						{
 							data.EndRow = r;
-							CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, data.BeginCol, data.BeginRow, data.ColumnPortion, data.RowPortion, c, r - data.BeginRow + 1, SpanChangeAction.Modified);
+							CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, data.BeginCol, data.BeginRow, data.ColumnPortion, data.RowPortion, data.EndCol - data.BeginCol + 1, r - data.BeginRow + 1, SpanChangeAction.Modified);
 							
 							CallCellSpanChanged(changedArgs);
 						}
@@ -484,6 +485,7 @@ namespace Lormenix.PrintSuite.Providers
 				
 				Span.Remove(data);
 				CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, data.BeginCol, data.BeginRow, data.ColumnPortion, data.RowPortion, c - data.BeginCol + 1, data.EndRow - data.BeginRow + 1, SpanChangeAction.Deleted);
+				CallCellSpanChanged(changedArgs);
 			}
 		}
 		#endregion

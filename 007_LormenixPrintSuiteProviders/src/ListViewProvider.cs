@@ -96,9 +96,9 @@ namespace Lormenix.PrintSuite.Providers
                 }
                 if (image != null)
                 {
+                    System.Drawing.Drawing2D.GraphicsState state = args.Graphics.Save();                    
                     args.Graphics.InterpolationMode = ImagesInterpolationMode;
                     args.Graphics.SmoothingMode = ImagesSmoothingMode;
-                    System.Drawing.Drawing2D.GraphicsState state = args.Graphics.Save();                    
 
                     args.Graphics.DrawImage(image, new Rectangle(args.CellPaddingBounds.Left, args.CellPaddingBounds.Top, args.CellPaddingBounds.Height*image.Width/image.Height, args.CellPaddingBounds.Height));
 

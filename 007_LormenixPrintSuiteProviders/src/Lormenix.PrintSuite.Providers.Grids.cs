@@ -273,6 +273,9 @@ namespace Lormenix.PrintSuite.Providers
         public PrintCellEventArgs(PrintCellEventArgs args)
             : base(args)
         {
+            this.cellBounds = args.cellBounds;
+            this.cellPaddingBounds = args.cellPaddingBounds;
+            this.layout = args.layout;
         }
     }
     public class CellLayoutEventArgs : CellEventArgs

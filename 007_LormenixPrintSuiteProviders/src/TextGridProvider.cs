@@ -72,6 +72,7 @@ namespace Lormenix.PrintSuite.Providers
                         break;
                 }
 
+                using (format)
                 using (Brush brush = new SolidBrush(args.CellLayout.ForeColor))
                     args.Graphics.DrawString(ta.Text, args.CellLayout.Font, brush, (RectangleF)args.CellPaddingBounds, format);
             }
@@ -87,7 +88,8 @@ namespace Lormenix.PrintSuite.Providers
             if (!args.CellLayout.WordWrap)
                 format.FormatFlags = StringFormatFlags.NoWrap;
 
-            args.Height = (int)args.Graphics.MeasureString(ta.Text, args.CellLayout.Font, args.Width, format).Height;
+            using (format)
+                args.Height = (int)args.Graphics.MeasureString(ta.Text, args.CellLayout.Font, args.Width, format).Height;
         }
         
     }
