@@ -20,6 +20,7 @@ namespace Lormenix.PrintSuite.Providers
             set { foreColor = value; }
         }
         Font font;
+        Font defaultFont;
         [Category("Print Suite")]
         public Font Font
         {
@@ -55,12 +56,12 @@ namespace Lormenix.PrintSuite.Providers
         public AbstractTextProvider()
         {
             ForeColor = Color.Black;
-            Font = new Font("Arial", 12);
+            Font = defaultFont = new Font("Arial", 12);
         }
 
         ~AbstractTextProvider()
         {
-            Font.Dispose();
+            defaultFont.Dispose();
         }
 
         public override void OnBeginPrintProvider(PrintNotificationEventArgs args)
@@ -142,7 +143,7 @@ namespace Lormenix.PrintSuite.Providers
 
                 if (currentPos > 0)
                 {
-                    if (currentPos < text.Length - 1 && !IsSep(text[currentPos]))
+                    if (currentPos < text.Length && !IsSep(text[currentPos]))
                     {
                         while (currentPos > lastPos && !IsSep(text[currentPos - 1]))
                             currentPos--;
@@ -175,6 +176,7 @@ namespace Lormenix.PrintSuite.Providers
                 args.ContinuePrint = ContinuePrint.NoMoreContent;
                 args.Skipped = true;
             }
+            sf.Dispose();
         }
     }
 }
