@@ -58,17 +58,31 @@ namespace Tests
 			});
 			Ui.Edit(table, "Columns");
 			Assert.Equal(new[] { "Column2", "Column1" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+			DataColumn column = table.Columns["Column1"];
+			Assert.NotNull(column.Site);
+			Remove(table, "Columns", 1);
+			Assert.Equal(new[] { "Column2" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+			Assert.Null(column.Site);
 
-			WhenShown("Tables Collection Editor", form =>
+			DataTable third = dataSet.Tables["Table3"];
+			Remove(dataSet, "Tables", 2);
+			Assert.Equal(new[] { "Table2", "Table1" }, dataSet.Tables.Cast<DataTable>().Select(t => t.TableName));
+			// a removed table leaves the designer's container
+			Assert.Null(third.Site);
+		}
+
+		/// <summary>Removes the item at index in the property's collection editor, then OK.</summary>
+		static void Remove(IComponent component, string property, int index)
+		{
+			WhenShown(property + " Collection Editor", form =>
 			{
 				ListBox list = Ui.Find<ListBox>(form, l => true);
 				list.ClearSelected();
-				list.SelectedIndex = 2;
+				list.SelectedIndex = index;
 				Ui.Click(form, "Remove");
 				Ui.Click(form, "OK");
 			});
-			Ui.Edit(dataSet, "Tables");
-			Assert.Equal(new[] { "Table2", "Table1" }, dataSet.Tables.Cast<DataTable>().Select(t => t.TableName));
+			Ui.Edit(component, property);
 		}
 
 		static DataSet CustomersAndOrders()
@@ -110,6 +124,12 @@ namespace Tests
 			Assert.False(dialog.Controls["ok"].Enabled);
 			Pick(dialog, 1, "CustomerId");
 			Assert.True(dialog.Controls["ok"].Enabled);
+			// a pair cleared again leaves nothing to make
+			Pick(dialog, 0, "");
+			Pick(dialog, 1, "");
+			Assert.False(dialog.Controls["ok"].Enabled);
+			Pick(dialog, 0, key);
+			Pick(dialog, 1, "CustomerId");
 			((ComboBox)dialog.Controls["delete"]).SelectedIndex = delete;
 			((ComboBox)dialog.Controls["update"]).SelectedIndex = update;
 			((ComboBox)dialog.Controls["accept"]).SelectedIndex = accept;

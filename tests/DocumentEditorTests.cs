@@ -63,5 +63,12 @@ namespace Tests
 			Assert.Equal(new[] { text2 }, designer.Document.Sections[1].Content);
 			Assert.All(designer.Document.Sections, s => Assert.NotNull(s.Site));
 		}
+
+		[Fact]
+		public void TypeImageIsLookedUpAlongTheBaseTypes()
+		{
+			Assert.NotNull(Lormenix.PrintSuite.Service.GetTypeImage(typeof(PrintProvider)));
+			Assert.Null(Lormenix.PrintSuite.Service.GetTypeImage(typeof(Exception)));
+		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Tests
 {
 	public class NostalgiaTests
 	{
-		const uint WS_VISIBLE = 0x10000000, WS_CHILD = 0x40000000;
+		const uint WS_VISIBLE = 0x10000000, WS_CHILD = 0x40000000, WS_POPUP = 0x80000000;
 
 		static NostalgiaTests()
 		{
@@ -54,6 +54,20 @@ namespace Tests
 							Assert.NotEqual(Color.Red.ToArgb(), bitmap.GetPixel(c.outside.X, c.outside.Y).ToArgb());
 					}
 				}
+			// a tall oval is the wide one turned; a thick pen on a tiny rounded shape still paints
+			using (Shape wide = new Shape { Size = new Size(100, 50), ShapeType = ShapeType.Oval })
+			using (Shape tall = new Shape { Size = new Size(50, 100), ShapeType = ShapeType.Oval })
+			using (Shape tiny = new Shape { Size = new Size(4, 4), ShapeType = ShapeType.RoundRectangle })
+			using (Bitmap w = Paint(wide), t = Paint(tall))
+			{
+				int differ = 0;
+				for (int x = 0; x < 100; x++)
+					for (int y = 0; y < 50; y++)
+						differ += w.GetPixel(x, y) == t.GetPixel(y, x) ? 0 : 1;
+				Assert.True(differ < 10, differ + " pixels differ");
+				tiny.Pen.Width = 3;
+				Paint(tiny).Dispose();
+			}
 		}
 
 		[Fact]
@@ -161,6 +175,9 @@ namespace Tests
 			Assert.Equal(owner, window.Parent);
 			Assert.Equal(new Point(-70, -60), window.BoundsRectangle.Location);
 			Assert.Null(new SystemWindow(IntPtr.Zero).Text);
+			Assert.NotEqual(IntPtr.Zero, window.Function);
+			Assert.NotEqual(IntPtr.Zero, window.AppInstance);
+			Assert.Equal(42u, new SystemWindow(Win32Host.StubCreateWindow(IntPtr.Zero, "Static", "\u00FF*", WS_VISIBLE, 0, 0, 0, 10, 10)).ResourceID);
 		}
 
 		[Fact]
@@ -179,6 +196,15 @@ namespace Tests
 			new SystemWindow(parent).Location = new Point(300, 200);
 			Assert.Equal(new Point(4, 8), window.Location);
 			Assert.Equal(new Point(304, 208), window.ScreenRectangle.Location);
+			window.ScreenRectangle = new Rectangle(350, 260, 50, 20);
+			Assert.Equal(new Rectangle(350, 260, 50, 20), window.ScreenRectangle);
+			Assert.Equal(new Point(50, 60), window.Location);
+			// an owned dialog is a top-level window: it moves in screen coordinates
+			IntPtr dialog = Win32Host.StubCreateWindow(parent, "#32770", "Dialog", WS_VISIBLE | WS_POPUP, 0, 500, 400, 200, 100);
+			SystemWindow owned = new SystemWindow(dialog);
+			Assert.Equal(parent, owned.Parent);
+			owned.Left = 510;
+			Assert.Equal(new Rectangle(510, 400, 200, 100), owned.ScreenRectangle);
 		}
 
 		[Fact]

@@ -55,6 +55,20 @@ namespace Tests
 			text.Text = Lines(5) + "\n\f" + Lines(5);
 			text.PageBreak = true;
 			Assert.Equal(2, Preview(designer).Length);
+
+			// a font the provider was given stays the caller's when the provider is collected
+			Font shared = new Font("Arial", 10);
+			GiveFont(shared);
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			text.Font = shared;
+			Assert.Equal(2, Preview(designer).Length);
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		static void GiveFont(Font font)
+		{
+			new TextProvider { Font = font };
 		}
 
 		/// <summary>A provider that does what a handler tells it and records what it was given.</summary>
@@ -130,6 +144,22 @@ namespace Tests
 			grid.BeginPrintRow += (s, e) => rows.Add(e.DocumentPage + ":" + e.Column + ":" + e.Row);
 			Assert.Equal(2, Preview(Designer(new PrintProvider[0], new PrintProvider[] { grid })).Length);
 			Assert.Equal(new[] { "0:-1:0", "0:-1:1", "1:2:0", "1:2:1" }, rows);
+		}
+
+		[Fact]
+		public void GridSpanIsPrintedAsOneCellAndThenDeleted()
+		{
+			List<string> changes = new List<string>();
+			List<(Rectangle bounds, Rectangle copied)> cells = new List<(Rectangle, Rectangle)>();
+			FixedGridProvider grid = new FixedGridProvider { ColumnCount = 2, RowCount = 2 };
+			grid.CellSpan += (s, e) => { if (e.Column == 0 && e.Row == 0) e.ColumnSpan = e.RowSpan = 2; };
+			grid.CellSpanChanged += (s, e) => changes.Add(e.Action + " " + e.NewColumnSpan + "x" + e.NewRowSpan);
+			grid.PrintCell += (s, e) => cells.Add((e.CellBounds, new PrintCellEventArgs(e).CellBounds));
+			Preview(Designer(new PrintProvider[0], new PrintProvider[] { grid }));
+			Assert.Equal(new[] { "Deleted 2x2" }, changes);
+			var cell = Assert.Single(cells);
+			Assert.False(cell.bounds.IsEmpty);
+			Assert.Equal(cell.bounds, cell.copied);
 		}
 
 		[Fact]
