@@ -29,7 +29,7 @@ namespace Lormenix.PrintSuite
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.buttonLicenseAgreeements = new System.Windows.Forms.Button();
+            this.buttonLicenseAgreements = new System.Windows.Forms.Button();
             this.buttonOrder = new System.Windows.Forms.Button();
             this.checkBoxDoNotShow = new System.Windows.Forms.CheckBox();
             this.buttonClose = new System.Windows.Forms.Button();
@@ -44,15 +44,15 @@ namespace Lormenix.PrintSuite
             this.label1.Text = "Lormenix Print Suite .Net is free for non-commercial use or for 30-days trial only" +
                 ".\r\nYou have to license this software for all other purposes.";
             // 
-            // buttonLicenseAgreeements
+            // buttonLicenseAgreements
             // 
-            this.buttonLicenseAgreeements.Location = new System.Drawing.Point(15, 53);
-            this.buttonLicenseAgreeements.Name = "buttonLicenseAgreeements";
-            this.buttonLicenseAgreeements.Size = new System.Drawing.Size(198, 23);
-            this.buttonLicenseAgreeements.TabIndex = 1;
-            this.buttonLicenseAgreeements.Text = "Read License Agreements";
-            this.buttonLicenseAgreeements.UseVisualStyleBackColor = true;
-            this.buttonLicenseAgreeements.Click += new System.EventHandler(this.buttonLicenseAgreeements_Click);
+            this.buttonLicenseAgreements.Location = new System.Drawing.Point(15, 53);
+            this.buttonLicenseAgreements.Name = "buttonLicenseAgreements";
+            this.buttonLicenseAgreements.Size = new System.Drawing.Size(198, 23);
+            this.buttonLicenseAgreements.TabIndex = 1;
+            this.buttonLicenseAgreements.Text = "Read License Agreements";
+            this.buttonLicenseAgreements.UseVisualStyleBackColor = true;
+            this.buttonLicenseAgreements.Click += new System.EventHandler(this.buttonLicenseAgreements_Click);
             // 
             // buttonOrder
             // 
@@ -94,7 +94,7 @@ namespace Lormenix.PrintSuite
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.checkBoxDoNotShow);
             this.Controls.Add(this.buttonOrder);
-            this.Controls.Add(this.buttonLicenseAgreeements);
+            this.Controls.Add(this.buttonLicenseAgreements);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -110,7 +110,7 @@ namespace Lormenix.PrintSuite
         #endregion
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Button buttonLicenseAgreeements;
+        private System.Windows.Forms.Button buttonLicenseAgreements;
         private System.Windows.Forms.Button buttonOrder;
         private System.Windows.Forms.CheckBox checkBoxDoNotShow;
         private System.Windows.Forms.Button buttonClose;

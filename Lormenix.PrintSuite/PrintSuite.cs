@@ -46,7 +46,7 @@ namespace Lormenix.PrintSuite
                 return checkBoxDoNotShow.Checked;
             }
         }
-        private void buttonLicenseAgreeements_Click(object sender, EventArgs e)
+        private void buttonLicenseAgreements_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.vendor.example/dotnet/printsuite/license.html");
         }
@@ -122,11 +122,11 @@ namespace Lormenix.PrintSuite
         /// </summary>
         private bool Shown = false;
         #endregion
-        #region Constructur
+        #region Constructor
         public PrintSuiteLP()
         {}
-        #endregion //Constructur
-        #region private Methood
+        #endregion //Constructor
+        #region private Methods
         private const int cMaxStr = 200;
         private const string RegistryPath = @"Software\Lormenix\Print Suite .Net";
         private const string FirstNameStr = "FirstName";
@@ -218,7 +218,7 @@ namespace Lormenix.PrintSuite
             subKey.SetValue(LastNameStr, lastName);
             subKey.SetValue(RegistryStr, msEncrypt.ToArray());
         }
-        #endregion // private Method
+        #endregion // private Methods
 
 
         #region LicenseProvider members

@@ -203,10 +203,10 @@ namespace Lormenix.PrintSuite
         }
         public static void ShowAbout(string version)
         {
-            About about1 = new About();
-            about1.Version = version;
-            about1.ShowDialog();
-            about1.Dispose();
+            About about = new About();
+            about.Version = version;
+            about.ShowDialog();
+            about.Dispose();
         }
         /// <summary>
         /// Get Product Version Info string
