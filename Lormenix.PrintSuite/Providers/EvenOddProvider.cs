@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Security.Permissions;
 namespace Lormenix.PrintSuite.Providers
 {
 	/// <summary>
@@ -45,7 +43,7 @@ namespace Lormenix.PrintSuite.Providers
 		private NumberSource numberSource;
 		private int numberCorrection;
 
-		public EvenOddProvider() : base()
+		public EvenOddProvider()
 		{
 			this.NumberSource=NumberSource.Section;
 			NumberCorrection=1;

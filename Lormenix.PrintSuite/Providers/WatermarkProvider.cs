@@ -6,7 +6,7 @@ namespace Lormenix.PrintSuite.Providers
 {
 	/// <summary>
 	/// The WatermarkProvider can draw watermark on document pages. Also
-	/// it can fit watermask to document area, and has good interpolation options.
+	/// it can fit watermark to document area, and has good interpolation options.
 	/// </summary>
 	[ToolboxBitmap( typeof( WatermarkProvider ) )]
 	public class WatermarkProvider : PrintProvider
@@ -151,7 +151,7 @@ namespace Lormenix.PrintSuite.Providers
 					gfx.InterpolationMode=InterpolationMode;
 					gfx.SmoothingMode=SmoothingMode;
 					ColorMatrix matrix=new ColorMatrix();
-					matrix.Matrix33=(float)opacity/100f;
+					matrix.Matrix33=opacity/100f;
 					ImageAttributes attributes=new ImageAttributes();
 					attributes.SetColorMatrix( matrix );
 					gfx.DrawImage(
