@@ -99,38 +99,34 @@ namespace Lormenix.PrintSuite.Designer
         }
 
         public DocumentSection()
-            : base()
         {
             name = "New section";
         }
 
         public DocumentSection(string name)
-            : base()
         {
             this.name = name;
         }
 
-        public void CopyTo(DocumentSection Target)
+        public void CopyTo(DocumentSection target)
         {
-            Target.Content.AddRange(Content);
-            Target.Page.AddRange(Page);
+            target.Content.AddRange(Content);
+            target.Page.AddRange(Page);
         }
 
         public TreeNode GetTreeNodes(ImageList imageList)
         {
             TreeNode node = new TreeNode(Name);
-            TreeNode elements = new TreeNode("Page");
-            elements.ImageIndex = 1;
-            elements.SelectedImageIndex = 1;
-            node.Nodes.Add(elements);
+            TreeNode pageNode = new TreeNode("Page");
+            pageNode.ImageIndex = 1;
+            pageNode.SelectedImageIndex = 1;
+            node.Nodes.Add(pageNode);
             int i = imageList.Images.Count;
-            PrintProvider provider;
             TreeNode child;
             Image image;
-            foreach (var item in Page)
+            foreach (PrintProvider provider in Page)
             {
-                provider = item;
-                child = elements.Nodes.Add(provider.ToString());
+                child = pageNode.Nodes.Add(provider.ToString());
                 child.Tag = provider;
                 image = Service.GetTypeImage(provider.GetType());
                 if (image != null)
@@ -146,14 +142,13 @@ namespace Lormenix.PrintSuite.Designer
                     child.SelectedImageIndex = 3;
                 }
             }
-            TreeNode elements2 = new TreeNode("Content");
-            elements2.ImageIndex = 2;
-            elements2.SelectedImageIndex = 2;
-            node.Nodes.Add(elements2);
-            foreach (var item in Content)
+            TreeNode contentNode = new TreeNode("Content");
+            contentNode.ImageIndex = 2;
+            contentNode.SelectedImageIndex = 2;
+            node.Nodes.Add(contentNode);
+            foreach (PrintProvider provider in Content)
             {
-                provider = item;
-                child = elements2.Nodes.Add(provider.ToString());
+                child = contentNode.Nodes.Add(provider.ToString());
                 child.Tag = provider;
                 image = Service.GetTypeImage(provider.GetType());
                 if (image != null)

@@ -260,7 +260,6 @@ namespace Lormenix.PrintSuite.Designer
                 if (index > 0)
                 {
                     TreeNode parent = node.Parent;
-                    PrintProvider tag = node.Tag as PrintProvider;
                     node.Remove();
                     parent.Nodes.Insert(index - 1, node);
                     treeViewSections.SelectedNode = node;
@@ -278,7 +277,6 @@ namespace Lormenix.PrintSuite.Designer
                 int index = node.Index;
                 if (index < parent.Nodes.Count - 1)
                 {
-                    PrintProvider tag = node.Tag as PrintProvider;
                     node.Remove();
                     parent.Nodes.Insert(index + 1, node);
                     treeViewSections.SelectedNode = node;

@@ -21,11 +21,9 @@ namespace Lormenix.PrintSuite.Designer
             DocumentEditForm form = new DocumentEditForm(this);
             form.Font = SystemFonts.MessageBoxFont;
 
-            DocumentSection section;
             if (form.ShowDialog() == DialogResult.OK)
             {
-                IContainer Container = (IContainer)Context.GetService(typeof(IContainer));
-                ComponentCollection collection = Container.Components;
+                IContainer container = (IContainer)Context.GetService(typeof(IContainer));
                 IDesignerHost host = (IDesignerHost)Context.GetService(typeof(IDesignerHost));
                 IComponentChangeService svc = (IComponentChangeService)(host.GetService(typeof(IComponentChangeService)));
                 MemberDescriptor member = TypeDescriptor.GetProperties(Context.Instance)[Context.PropertyDescriptor.Name];
@@ -33,20 +31,14 @@ namespace Lormenix.PrintSuite.Designer
                 {
                     svc.OnComponentChanging(Context.Instance, member);
                     // clear previous components from the container
-                    foreach (var item in (value as Document).Sections)
-                    {
-                        section = item;
-                        Container.Remove(section);
-                    }
+                    foreach (DocumentSection section in (value as Document).Sections)
+                        container.Remove(section);
                     // create new objects
                     (value as Document).FromTree(form.DocumentTree);
                     // add new components to the container
-                    foreach (var item in (value as Document).Sections)
-                    {
-                        section = item;
+                    foreach (DocumentSection section in (value as Document).Sections)
                         if (section.Site == null)
-                            Container.Add(section);
-                    }
+                            container.Add(section);
                     svc.OnComponentChanged(Context.Instance, member, null, null);
                     transaction.Commit();
                 }

@@ -28,7 +28,7 @@ namespace Lormenix.PrintSuite.Designer
 		/// <summary>
 		/// Creates a new instance of PreviewToolbar object.
 		/// </summary>
-		public PreviewToolbar() : base()
+		public PreviewToolbar()
 		{
 			InitializeComponent();
 			this.ImageList = this.PreviewToolbarImageList;
@@ -266,7 +266,7 @@ namespace Lormenix.PrintSuite.Designer
 				foreach (object menu in this.Buttons.Zoom.DropDownItems)
 				{
 					item = (ToolStripMenuItem)menu;
-					if (Convert.ToInt32(item.Tag) == (int)(1E2 * Preview.Zoom))
+					if (Convert.ToInt32(item.Tag) == (int)(100 * Preview.Zoom))
 					{
 						this.UpdateCheckmarks(item);
 						if (this.originalZoomText != "")
@@ -381,14 +381,14 @@ namespace Lormenix.PrintSuite.Designer
 			{
 				if (this.Preview.Zoom > 0.1)
 				{
-					int four = 10;
+					int lower = 10;
 					foreach (Scales scale in Enum.GetValues(typeof(Scales)))
 					{
 						if ((int)scale >= 100 * this.Preview.Zoom)
 							break;
-						four = (int)scale;
+						lower = (int)scale;
 					}
-					this.Preview.Zoom = Convert.ToDouble(four) / 100.0;
+					this.Preview.Zoom = Convert.ToDouble(lower) / 100.0;
 					this.UpdateStatusBar();
 				}
 
@@ -492,7 +492,7 @@ namespace Lormenix.PrintSuite.Designer
 		}
 
 		/// <summary>
-		/// Handler on set idividual mode.
+		/// Handler on set individual mode.
 		/// </summary>
 		/// <param name="sender">sender</param>
 		/// <param name="e">arguments</param>
@@ -759,7 +759,7 @@ namespace Lormenix.PrintSuite.Designer
 			/// <summary>
 			/// Creates new instance of buttons.
 			/// </summary>
-			public PreviewToolbarButtons() : base() {}
+			public PreviewToolbarButtons() {}
 
 			/// <summary>
 			/// Print button.
