@@ -1,4 +1,3 @@
-using Lormenix.PrintSuite;
 using System.Drawing;
 
 namespace Lormenix.PrintSuite.Providers

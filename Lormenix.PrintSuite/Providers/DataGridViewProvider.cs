@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Lormenix.PrintSuite;
 using System.ComponentModel;
 
 namespace Lormenix.PrintSuite.Providers
@@ -132,9 +131,9 @@ namespace Lormenix.PrintSuite.Providers
         {
             using (System.Drawing.Graphics gr = DataGridView.CreateGraphics())
             {
-                float dpiaWords = (float)DataGridView.Font.GetHeight() / (float)gr.DpiX * 100f;
-                float dpiaDraw = DefaultLayout.Font.GetHeight();
-                return (int)(1.25 * x * dpiaDraw / dpiaWords);
+                float controlFontHeight = DataGridView.Font.GetHeight() / gr.DpiX * 100f;
+                float layoutFontHeight = DefaultLayout.Font.GetHeight();
+                return (int)(1.25 * x * layoutFontHeight / controlFontHeight);
             }
         }
 

@@ -1,4 +1,3 @@
-using Lormenix.PrintSuite;
 using System.ComponentModel;
 using System.Drawing;
 

@@ -4,11 +4,10 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Lormenix.PrintSuite;
 
 namespace Lormenix.PrintSuite.Providers
 {
-    [global::System.Drawing.ToolboxBitmap(typeof(GridProvider))]
+    [ToolboxBitmap(typeof(GridProvider))]
 	public class GridProvider : ContentProvider
 	{
 		public GridProvider()
@@ -304,7 +303,7 @@ namespace Lormenix.PrintSuite.Providers
 		}
 		public virtual void OnPrintCellBorders(PrintCellEventArgs args)
 		{
-			Pen p = new Pen(args.CellLayout.Borders.Color, (float)args.CellLayout.Borders.Width);
+			Pen p = new Pen(args.CellLayout.Borders.Color, args.CellLayout.Borders.Width);
 			p.DashStyle = args.CellLayout.Borders.Style;
 			
 			if (args.CellLayout.Borders.IsRectangle)
@@ -345,16 +344,16 @@ namespace Lormenix.PrintSuite.Providers
 		}
 		
 		#region Span processing
-		private Rectangle GetCellPadding(PrintContentEventArgs args, CellPadding Padding, Rectangle CellBounds)
+		private Rectangle GetCellPadding(PrintContentEventArgs args, CellPadding padding, Rectangle cellBounds)
 		{
-			int paddingLeft = Service.ConvertSize(args, Padding.Left, Padding.Unit);
-			int paddingTop = Service.ConvertSize(args, Padding.Top, Padding.Unit);
+			int paddingLeft = Service.ConvertSize(args, padding.Left, padding.Unit);
+			int paddingTop = Service.ConvertSize(args, padding.Top, padding.Unit);
 
 			return new Rectangle(
-				CellBounds.Left + paddingLeft + Padding.Relative.Left * CellBounds.Width / 100,
-				CellBounds.Top + paddingTop + Padding.Relative.Top * CellBounds.Height / 100,
-				CellBounds.Width - paddingLeft - Service.ConvertSize(args, Padding.Right, Padding.Unit) - (Padding.Relative.Left + Padding.Relative.Right) * CellBounds.Width / 100,
-				CellBounds.Height - paddingTop - Service.ConvertSize(args, Padding.Bottom, Padding.Unit) - (Padding.Relative.Top + Padding.Relative.Bottom) * CellBounds.Height / 100
+				cellBounds.Left + paddingLeft + padding.Relative.Left * cellBounds.Width / 100,
+				cellBounds.Top + paddingTop + padding.Relative.Top * cellBounds.Height / 100,
+				cellBounds.Width - paddingLeft - Service.ConvertSize(args, padding.Right, padding.Unit) - (padding.Relative.Left + padding.Relative.Right) * cellBounds.Width / 100,
+				cellBounds.Height - paddingTop - Service.ConvertSize(args, padding.Bottom, padding.Unit) - (padding.Relative.Top + padding.Relative.Bottom) * cellBounds.Height / 100
 			);
 		}
 		private void CheckColSpan(PrintContentEventArgs args, int c, int r)
@@ -378,7 +377,7 @@ namespace Lormenix.PrintSuite.Providers
 					}
 					break;
 				case SpanMode.Split:
-					SpanList splitedSpanData = new SpanList();
+					SpanList splitSpanData = new SpanList();
 					foreach (SpanData data in Span)
 					{
 						SpanState st = data.State(c, r);
@@ -395,7 +394,7 @@ namespace Lormenix.PrintSuite.Providers
 								sd.RowPortion = data.RowPortion;
 								sd.ColumnPortion = data.ColumnPortion + 1;
 								
-								splitedSpanData.Add(sd);
+								splitSpanData.Add(sd);
 								CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, sd.BeginCol, sd.BeginRow, sd.ColumnPortion, sd.RowPortion, c - sd.BeginCol + 1, sd.EndRow - sd.BeginRow + 1, SpanChangeAction.Created);
 								CallCellSpanChanged(changedArgs);
 							}
@@ -407,7 +406,7 @@ namespace Lormenix.PrintSuite.Providers
 							CallCellSpanChanged(changedArgs2);
 						}
 					}
-					Span.AddRange(splitedSpanData);
+					Span.AddRange(splitSpanData);
 					break;
 			}
 		}
@@ -432,7 +431,7 @@ namespace Lormenix.PrintSuite.Providers
 					}
 					break;
 				case SpanMode.Split:
-					SpanList splitedSpanData = new SpanList();
+					SpanList splitSpanData = new SpanList();
 					foreach (SpanData data in Span)
 					{
 						SpanState st = data.State(c, r);
@@ -449,7 +448,7 @@ namespace Lormenix.PrintSuite.Providers
 								sd.ColumnPortion = data.ColumnPortion;
 								sd.RowPortion = data.RowPortion + 1;
 
-								splitedSpanData.Add(sd);
+								splitSpanData.Add(sd);
 								CellSpanChangedEventArgs changedArgs = new CellSpanChangedEventArgs(args, sd.BeginCol, sd.BeginRow, sd.ColumnPortion, sd.RowPortion, c - sd.BeginCol + 1, sd.EndRow - sd.BeginRow + 1, SpanChangeAction.Created);
 								CallCellSpanChanged(changedArgs);
 							}
@@ -462,7 +461,7 @@ namespace Lormenix.PrintSuite.Providers
 							CallCellSpanChanged(changedArgs2);
 						}
 					}
-					Span.AddRange(splitedSpanData);
+					Span.AddRange(splitSpanData);
 					break;
 			}
 		}
@@ -492,23 +491,21 @@ namespace Lormenix.PrintSuite.Providers
 		public override void OnPrintContent(PrintContentEventArgs args)
 		{
 			bool more = false;
-			bool PrintingNewPageAndSomethingNotPrinted = false;
-			bool ret;
+			bool moreRows = false;
 
 			if (args.ProviderContent == 0)
 			{
-				for (int i_ = 0; ; i_++)
+				for (int i = 0; ; i++)
 				{
-					MeasureColumnEventArgs ColumnMeasureArgs = new MeasureColumnEventArgs(args, i_, -1, -1, -1);
-					CallMeasureColumn(ColumnMeasureArgs);
-					ColumnData tColumnData = new ColumnData();
-					tColumnData.Width = Service.ConvertSize(args, ColumnMeasureArgs.Width, ColumnMeasureArgs.Unit);
-					tColumnData.BeginFromNewPage = ColumnMeasureArgs.BeginFromNewPage;
-					if (tColumnData.Width > args.ContentBounds.Width)
-						tColumnData.Width = args.ContentBounds.Width;
-					ColumnsData.Add(tColumnData);
-					ret = ColumnMeasureArgs.HasMoreColumns;
-					if (!ret)
+					MeasureColumnEventArgs measureArgs = new MeasureColumnEventArgs(args, i, -1, -1, -1);
+					CallMeasureColumn(measureArgs);
+					ColumnData columnData = new ColumnData();
+					columnData.Width = Service.ConvertSize(args, measureArgs.Width, measureArgs.Unit);
+					columnData.BeginFromNewPage = measureArgs.BeginFromNewPage;
+					if (columnData.Width > args.ContentBounds.Width)
+						columnData.Width = args.ContentBounds.Width;
+					ColumnsData.Add(columnData);
+					if (!measureArgs.HasMoreColumns)
 						break;
 				}
 			}
@@ -522,13 +519,13 @@ namespace Lormenix.PrintSuite.Providers
 			int l = args.ContentBounds.Left;
 			int t = args.ContentBounds.Top;
 
-			int WidthTotal = 0;
+			int widthTotal = 0;
 			for (int index = PS.BeginCol; index < ColumnsData.Count; index++)
-				WidthTotal += ColumnsData[index].Width;
+				widthTotal += ColumnsData[index].Width;
 			PS.EndCol = ColumnsData.Count - 1;
-			while (WidthTotal > args.ContentBounds.Width)
+			while (widthTotal > args.ContentBounds.Width)
 			{
-				WidthTotal -= ColumnsData[PS.EndCol].Width;
+				widthTotal -= ColumnsData[PS.EndCol].Width;
 				PS.EndCol--;
 			}
 			for (int index = PS.BeginCol + 1; index <= PS.EndCol; index++)
@@ -553,7 +550,7 @@ namespace Lormenix.PrintSuite.Providers
 				PS.BeginRow = PS.CurrentRow;
 				do
 				{
-					bool NewPageRequest = false;
+					bool newPageRequest = false;
 
 					if (PS.CurrentCol == 0) 
 					{
@@ -567,12 +564,12 @@ namespace Lormenix.PrintSuite.Providers
 							
 							data.Layout = new CellLayout(cellLayoutEventArgs.Layout);
 							
-							MeasureRowEventArgs Measure = new MeasureRowEventArgs(args, j, PS.CurrentRow, -1, -1,
+							MeasureRowEventArgs measureArgs = new MeasureRowEventArgs(args, j, PS.CurrentRow, -1, -1,
 							                                                      data.Layout,
 							                                                      data.Width - data.Layout.Padding.Diff(args).Width);
-							CallMeasureRow(Measure);
-							NewPageRequest |= Measure.BeginFromNewPage;
-							int h = Service.ConvertSize(args, Measure.Height, Measure.Unit) + data.Layout.Padding.Diff(args).Height;
+							CallMeasureRow(measureArgs);
+							newPageRequest |= measureArgs.BeginFromNewPage;
+							int h = Service.ConvertSize(args, measureArgs.Height, measureArgs.Unit) + data.Layout.Padding.Diff(args).Height;
 							if (h > PS.RowHeight) 
 								PS.RowHeight = h;
 							
@@ -596,7 +593,7 @@ namespace Lormenix.PrintSuite.Providers
 							break;
 						}
 						
-						if (NewPageRequest && !PS.NewPageForced)
+						if (newPageRequest && !PS.NewPageForced)
 						{
 							PS.NewPageForced = true;
 							args.ContinuePrint = ContinuePrint.Again;
@@ -610,7 +607,7 @@ namespace Lormenix.PrintSuite.Providers
 						CallBeginPrintRow(new CellEventArgs(args, -1, PS.CurrentRow, -1, -1));
 					else
 						CallBeginPrintRow(new CellEventArgs(args, PS.BeginCol, PS.CurrentRow, -1, -1));
-					PrintingNewPageAndSomethingNotPrinted = true;
+					moreRows = true;
 					l = args.ContentBounds.Left;
 					for (int j = PS.BeginCol; j <= PS.EndCol; j++)
 					{
@@ -644,13 +641,13 @@ namespace Lormenix.PrintSuite.Providers
 							CallPrintCell(cellArgs);
 							args.Cancel = cellArgs.Cancel;
 							args.Skipped = cellArgs.Skipped;
-							PrintingNewPageAndSomethingNotPrinted &= cellArgs.HasMoreRows;
+							moreRows &= cellArgs.HasMoreRows;
 						}
 						else
 						{
 							if (j == PS.EndCol)
 								CheckColSpan(args, j, PS.CurrentRow);
-							DrawSpan(args, j, PS.CurrentRow, l, t, data, ref PrintingNewPageAndSomethingNotPrinted);
+							DrawSpan(args, j, PS.CurrentRow, l, t, data, ref moreRows);
 						}
 						l += data.Width;
 					}
@@ -663,14 +660,14 @@ namespace Lormenix.PrintSuite.Providers
 					
 					t += PS.RowHeight;
 					PS.CurrentRow++;
-				} while (PrintingNewPageAndSomethingNotPrinted && (t < args.ContentBounds.Bottom));
+				} while (moreRows && (t < args.ContentBounds.Bottom));
 				
 				for (int i = PS.BeginCol; i <= PS.EndCol; i++)
 					CheckRowSpan(args, i, PS.CurrentRow - 1);
 				l = args.ContentBounds.Left;
 				for (int i = PS.BeginCol; i <= PS.EndCol; i++)
 				{
-					DrawSpan(args, i, PS.CurrentRow - 1, l, t - PS.RowHeight, ColumnsData[i], ref PrintingNewPageAndSomethingNotPrinted);
+					DrawSpan(args, i, PS.CurrentRow - 1, l, t - PS.RowHeight, ColumnsData[i], ref moreRows);
 					l += ColumnsData[i].Width;
 				}
 				if (more)
@@ -684,7 +681,7 @@ namespace Lormenix.PrintSuite.Providers
 					PS.BeginCol = 0;
 					PS.EndCol = 0;
 				}
-				if (PrintingNewPageAndSomethingNotPrinted || more)
+				if (moreRows || more)
 				{
 					PS.NewPageForced = true;
 					args.ContinuePrint = ContinuePrint.Again;

@@ -1,5 +1,4 @@
 using System;
-using Lormenix.PrintSuite;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
@@ -172,7 +171,7 @@ namespace Lormenix.PrintSuite.Providers
     {
         private int newColumnSpan;
         private int newRowSpan;
-        private SpanChangeAction act;
+        private SpanChangeAction action;
         
         public int NewColumnSpan {
             get { return newColumnSpan; }
@@ -182,21 +181,21 @@ namespace Lormenix.PrintSuite.Providers
             get { return newRowSpan; }
         }
         public SpanChangeAction Action {
-            get { return act; }
+            get { return action; }
         }
         public CellSpanChangedEventArgs(PrintContentEventArgs args, int c, int r, int sc, int sr, int newcolspan, int newrowspan, SpanChangeAction action)
             : base(args, c, r, sc, sr)
         {
             this.newRowSpan = newrowspan;
             this.newColumnSpan = newcolspan;
-            this.act = action;
+            this.action = action;
         }
         public CellSpanChangedEventArgs(PrintCellEventArgs args, int newcolspan, int newrowspan, SpanChangeAction action)
             : base(args)
         {
             this.newRowSpan = newrowspan;
             this.newColumnSpan = newcolspan;
-            this.act = action;
+            this.action = action;
         }
     }
     public class PrintCellEventArgs : CellEventArgs
@@ -576,8 +575,8 @@ namespace Lormenix.PrintSuite.Providers
     {
         private Color backColor = Color.White;
         private Color foreColor = Color.Black;
-        private ContentAlignment al = ContentAlignment.TopLeft;
-        private Font fnt = new System.Drawing.Font("Arial", 12.0f);
+        private ContentAlignment alignment = ContentAlignment.TopLeft;
+        private Font font = new System.Drawing.Font("Arial", 12.0f);
         private bool wordWrap = true;
         private CellPadding padding = new CellPadding();
         private CellBorders borders = new CellBorders();
@@ -608,22 +607,22 @@ namespace Lormenix.PrintSuite.Providers
         {
             get
             {
-                return al;
+                return alignment;
             }
             set
             {
-                al = value;
+                alignment = value;
             }
         }
         public Font Font
         {
             get
             {
-                return fnt;
+                return font;
             }
             set
             {
-                fnt = value;
+                font = value;
             }
         }
         [DefaultValue(true)]

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Lormenix.PrintSuite;
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
@@ -56,9 +55,9 @@ namespace Lormenix.PrintSuite.Providers
         {
             using (System.Drawing.Graphics gr = ListView.CreateGraphics())
             {
-                float dpiaWords = (float)ListView.Font.GetHeight() / (float)gr.DpiX * 100f;
-                float dpiaDraw = DefaultLayout.Font.GetHeight();
-                return (int)(1.25 * x * dpiaDraw / dpiaWords);
+                float controlFontHeight = ListView.Font.GetHeight() / gr.DpiX * 100f;
+                float layoutFontHeight = DefaultLayout.Font.GetHeight();
+                return (int)(1.25 * x * layoutFontHeight / controlFontHeight);
             }
         }
 

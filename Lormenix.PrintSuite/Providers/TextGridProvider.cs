@@ -1,5 +1,4 @@
 using System;
-using Lormenix.PrintSuite;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
