@@ -72,7 +72,7 @@ namespace Lormenix.PrintSuite.Providers
 
         protected abstract string GetText();
 
-        private bool IsSep(char c)
+        private bool IsSeparator(char c)
         {
             switch (c)
             {
@@ -103,7 +103,7 @@ namespace Lormenix.PrintSuite.Providers
                     break;
                 default:
                     break;
-            };
+            }
 
             if (!WordWrap)
                 sf.FormatFlags = StringFormatFlags.NoWrap;
@@ -121,7 +121,7 @@ namespace Lormenix.PrintSuite.Providers
                         Font, args.ContentBounds.Width, sf);
                 } while (sz.Height < args.ContentBounds.Height && currentPos < text.Length);
 
-                int tmp = currentPos;
+                int blockEnd = currentPos;
                 
                 if (sz.Height > args.ContentBounds.Height)
                 do
@@ -143,20 +143,20 @@ namespace Lormenix.PrintSuite.Providers
 
                 if (currentPos > 0)
                 {
-                    if (currentPos < text.Length && !IsSep(text[currentPos]))
+                    if (currentPos < text.Length && !IsSeparator(text[currentPos]))
                     {
-                        while (currentPos > lastPos && !IsSep(text[currentPos - 1]))
+                        while (currentPos > lastPos && !IsSeparator(text[currentPos - 1]))
                             currentPos--;
                     }
                     if (currentPos <= lastPos)
-                        currentPos = tmp;
+                        currentPos = blockEnd;
 
-                    int l = currentPos;
+                    int end = currentPos;
                     if (pageBreak)
-                        l--;
+                        end--;
 
                     using (Brush b = new SolidBrush(ForeColor))
-                        args.Graphics.DrawString(text.Substring(lastPos, l - lastPos), Font, b, args.ContentBounds, sf);
+                        args.Graphics.DrawString(text.Substring(lastPos, end - lastPos), Font, b, args.ContentBounds, sf);
                     lastPos = currentPos;
 
                     Rectangle r = args.ContentBounds;

@@ -19,10 +19,10 @@ namespace Lormenix.PrintSuite.Providers
         {
             if (ListBox != null)
             {
-                string tmp = string.Empty;
+                string text = string.Empty;
                 foreach (object o in ListBox.Items)
-                    tmp += o.ToString() + "\n";
-                return tmp;
+                    text += o.ToString() + "\n";
+                return text;
             }
             else
                 return null;

@@ -38,7 +38,7 @@ namespace Lormenix.PrintSuite.Providers
         [DllImport("USER32.dll")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);
 
-        private const double anInch = 14.4;
+        private const double twipsPerHundredthInch = 14.4;
         private const int WM_USER = 0x0400;
         private const int EM_FORMATRANGE = WM_USER + 57;
 
@@ -100,16 +100,16 @@ namespace Lormenix.PrintSuite.Providers
             if (RichTextBox != null)
             {
                 RECT rect;
-                rect.Top = (int)(e.ContentBounds.Top * anInch);
-                rect.Bottom = (int)(e.ContentBounds.Bottom * anInch);
-                rect.Left = (int)(e.ContentBounds.Left * anInch);
-                rect.Right = (int)(e.ContentBounds.Right * anInch);
+                rect.Top = (int)(e.ContentBounds.Top * twipsPerHundredthInch);
+                rect.Bottom = (int)(e.ContentBounds.Bottom * twipsPerHundredthInch);
+                rect.Left = (int)(e.ContentBounds.Left * twipsPerHundredthInch);
+                rect.Right = (int)(e.ContentBounds.Right * twipsPerHundredthInch);
 
                 RECT rectPage;
-                rectPage.Top = (int)(e.PageBounds.Top * anInch);
-                rectPage.Bottom = (int)(e.PageBounds.Bottom * anInch);
-                rectPage.Left = (int)(e.PageBounds.Left * anInch);
-                rectPage.Right = (int)(e.PageBounds.Right * anInch);
+                rectPage.Top = (int)(e.PageBounds.Top * twipsPerHundredthInch);
+                rectPage.Bottom = (int)(e.PageBounds.Bottom * twipsPerHundredthInch);
+                rectPage.Left = (int)(e.PageBounds.Left * twipsPerHundredthInch);
+                rectPage.Right = (int)(e.PageBounds.Right * twipsPerHundredthInch);
 
                 int multiplier = (int)Math.Round(1.0f / e.Graphics.Transform.Elements[0]);
 
@@ -134,15 +134,12 @@ namespace Lormenix.PrintSuite.Providers
                 fmtRange.hdcTarget = hdc;
                 fmtRange.rc = rect;
                 fmtRange.rcPage = rectPage;
-                IntPtr res = IntPtr.Zero;
 
-                IntPtr wpar = IntPtr.Zero;
-                wpar = new IntPtr(1);
+                IntPtr wpar = new IntPtr(1);
 
-                IntPtr lpar = IntPtr.Zero;
-                lpar = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmtRange)); 
+                IntPtr lpar = Marshal.AllocCoTaskMem(Marshal.SizeOf(fmtRange)); 
                 Marshal.StructureToPtr(fmtRange, lpar, false);
-                res = SendMessage(RichTextBox.Handle, EM_FORMATRANGE, wpar, lpar);
+                IntPtr res = SendMessage(RichTextBox.Handle, EM_FORMATRANGE, wpar, lpar);
                 Marshal.FreeCoTaskMem(lpar); 
 
                 e.Graphics.ReleaseHdc(hdc);
