@@ -54,7 +54,7 @@ namespace Lormenix.Data.Design
                 // The column joins the design container only after a successful Add. If either
                 // step throws, the message is shown, the changed notification is skipped, and the
                 // column is still returned.
-                Context.Container.Add(column as IComponent);
+                Context.Container.Add(column);
                 changeService.OnComponentChanged(Context.Instance, prop, null, null);
             }
             catch (Exception ex)

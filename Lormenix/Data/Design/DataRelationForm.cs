@@ -44,7 +44,7 @@ namespace Lormenix.Data.Design
             ok.Enabled = IsDataValid();
         }
 
-        internal void CreateRelatioin(RelationCollectionEditor editor)
+        internal void CreateRelation(RelationCollectionEditor editor)
         {
             ReplaceRelation(editor, null);
         }
@@ -66,11 +66,11 @@ namespace Lormenix.Data.Design
             {
                 editor.RemoveRelation(relation);
             }
-            editor.AddReleation(created);
+            editor.AddRelation(created);
             if (created.DataSet == null && relation != null)
             {
                 // The new one was refused with a message; the old one goes back.
-                editor.AddReleation(relation);
+                editor.AddRelation(relation);
             }
             ForeignKeyConstraint constraint = created.ChildKeyConstraint;
             if (constraint != null)

@@ -168,8 +168,7 @@ namespace Lormenix.Data.Design
 
         public void SetRules(ForeignKeyConstraint constraint)
         {
-            AcceptRejectRule acceptReject1 = constraint.AcceptRejectRule;
-            if (acceptReject1 == AcceptRejectRule.Cascade)
+            if (constraint.AcceptRejectRule == AcceptRejectRule.Cascade)
             {
                 this.accept.SelectedIndex = 1;
             }
@@ -210,8 +209,7 @@ namespace Lormenix.Data.Design
 
         private void SetRule(Rule rule, ComboBox comboBox)
         {
-            Rule rule1 = rule;
-            switch (rule1)
+            switch (rule)
             {
                 case Rule.None:
                     {
@@ -288,7 +286,7 @@ namespace Lormenix.Data.Design
 
         internal Constraint CreateConstraint()
         {
-            DataColumn[] parentColumns = null, childColumns = null;
+            DataColumn[] parentColumns, childColumns;
 
             CreateDataColumns(out parentColumns, out childColumns);
 

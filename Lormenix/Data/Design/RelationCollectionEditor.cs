@@ -3,7 +3,7 @@
  * dialog. EditValue captures the DataSet and its Relations collection, then opens the form built
  * by CreateCollectionForm. The nested RelationForm handles the add and edit buttons by showing a
  * DataRelationForm dialog and handing this editor back to it. Every change goes through
- * AddReleation or DestroyInstance, which wrap the mutation in component-changing and
+ * AddRelation or DestroyInstance, which wrap the mutation in component-changing and
  * component-changed notifications on the DataSet's Relations property so the designer registers
  * it. EditValue must run first, because all other members read the dataSet and relations fields it
  * sets.
@@ -26,7 +26,7 @@ namespace Lormenix.Data.Design
     {
         /// <summary>
         /// Set by EditValue from the context instance. Its Site supplies the change service that
-        /// AddReleation and DestroyInstance use.
+        /// AddRelation and DestroyInstance use.
         /// </summary>
         protected DataSet dataSet;
         /// <summary>
@@ -43,7 +43,7 @@ namespace Lormenix.Data.Design
 
         protected override System.ComponentModel.Design.CollectionEditor.CollectionForm CreateCollectionForm()
         {
-            // Kept in the inherited form field so AddReleation can refresh the list after a
+            // Kept in the inherited form field so AddRelation can refresh the list after a
             // relation is added.
             form = new RelationForm(this);
             form.Text = GetFormTitle();
@@ -147,7 +147,7 @@ namespace Lormenix.Data.Design
         /// Adds a relation with the same notification bracket as DestroyInstance. An exception from
         /// Add is shown as a message, and the list is refreshed either way.
         /// </summary>
-        internal void AddReleation(DataRelation relation)
+        internal void AddRelation(DataRelation relation)
         {
             IComponentChangeService changeService = (IComponentChangeService)dataSet.Site.GetService(typeof(IComponentChangeService));
             MemberDescriptor prop = TypeDescriptor.GetProperties(dataSet)["Relations"];
@@ -192,9 +192,9 @@ namespace Lormenix.Data.Design
                 DialogResult dr = editorService != null ? editorService.ShowDialog(dataRelationForm) : dataRelationForm.ShowDialog();
                 if (dr == DialogResult.OK)
                 {
-                    // Only an OK result leads anywhere. The dialog's CreateRelatioin receives this
+                    // Only an OK result leads anywhere. The dialog's CreateRelation receives this
                     // editor.
-                    dataRelationForm.CreateRelatioin(((RelationCollectionEditor)base.editor));
+                    dataRelationForm.CreateRelation(((RelationCollectionEditor)base.editor));
                 }
             }
 

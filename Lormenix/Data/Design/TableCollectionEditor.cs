@@ -76,7 +76,7 @@ namespace Lormenix.Data.Design
                 tables.Add(table);
                 // The table joins the design container only after a successful Add; it is
                 // returned either way.
-                Context.Container.Add(table as IComponent);
+                Context.Container.Add(table);
                 changeService.OnComponentChanged(Context.Instance, prop, null, null);
             }
             catch (Exception ex)
