@@ -5,5 +5,5 @@ namespace Lormenix
         internal object control;
         internal object value;
         internal string property;
-    };
+    }
 }
