@@ -495,8 +495,6 @@ namespace Lormenix.Nostalgia
     }
     #endregion
 
-    #region Page 385
-
     #region Properties
     private Color color = Color.Black;
     #region Color
@@ -596,10 +594,8 @@ namespace Lormenix.Nostalgia
       return "Pen";
     }
     #endregion
-    #endregion
   }
 
-  #region Page 411
   #region TimeEventArgs
   /// <summary>
   /// Event argument that are input for all events.
@@ -881,10 +877,10 @@ namespace Lormenix.Nostalgia
     /// Initializes a new instance of the ScrollingEventArgs class.
     /// </summary>
     public ScrollingEventArgs(IntPtr windowHandle,
-      ScrollingType ScrollingType,
+      ScrollingType scrollingType,
       uint eventTime):base(windowHandle, eventTime)
     {
-      _ScrollingType = ScrollingType;
+      _ScrollingType = scrollingType;
     }
     #endregion
   }
@@ -926,6 +922,5 @@ namespace Lormenix.Nostalgia
     }
     #endregion
   }
-  #endregion
   #endregion
 }
