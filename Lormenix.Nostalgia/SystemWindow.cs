@@ -402,12 +402,12 @@ namespace Lormenix.Nostalgia
                     // Width and height are taken unchanged from the screen rectangle; only the
                     // location is converted.
                     Rectangle screenRect = this.ScreenRectangle;
-                    Point clientRectP = this.ScreenRectangle.Location;
+                    Point location = this.ScreenRectangle.Location;
                     // The top-left corner is mapped from desktop to parent coordinates; a top-level
                     // window, owned or not, keeps screen coordinates, since its parent is then the
                     // desktop (Parent would name the owner).
-                    Win32.MapWindowPoints(Win32.GetDesktopWindow(), Win32.GetAncestor(Handle, Win32.GA_PARENT), ref clientRectP, 1);
-                    return new Rectangle(clientRectP.X, clientRectP.Y, screenRect.Width, screenRect.Height);
+                    Win32.MapWindowPoints(Win32.GetDesktopWindow(), Win32.GetAncestor(Handle, Win32.GA_PARENT), ref location, 1);
+                    return new Rectangle(location.X, location.Y, screenRect.Width, screenRect.Height);
                 }
                 else
                     return Rectangle.Empty;
@@ -416,11 +416,11 @@ namespace Lormenix.Nostalgia
             {
                 if (Valid() && BoundsRectangle != value)
                 {
-                    Point clientRectP = value.Location;
+                    Point location = value.Location;
                     // The location is mapped back from parent to desktop coordinates for
                     // ScreenRectangle.
-                    Win32.MapWindowPoints(Win32.GetAncestor(Handle, Win32.GA_PARENT), Win32.GetDesktopWindow(), ref clientRectP, 1);
-                    ScreenRectangle = new Rectangle(clientRectP.X, clientRectP.Y, value.Width, value.Height);
+                    Win32.MapWindowPoints(Win32.GetAncestor(Handle, Win32.GA_PARENT), Win32.GetDesktopWindow(), ref location, 1);
+                    ScreenRectangle = new Rectangle(location.X, location.Y, value.Width, value.Height);
                 }
             }
         }

@@ -274,7 +274,7 @@ namespace Lormenix.Nostalgia
 			{
 				// The hook counts as active exactly while the callback delegate exists. Hook
 				// itself is not checked.
-				return !(Dlg == null);
+				return !(Callback == null);
 			}
 			set
 			{
@@ -300,10 +300,10 @@ namespace Lormenix.Nostalgia
 				// The hook's process, thread, flags and event range are fixed when SetWinEventHook
 				// is called. Changing any of them means unhooking, storing the new value, then
 				// hooking again, but only if the hook was active before.
-				bool Active = this.Active;
+				bool wasActive = this.Active;
 				this.Active = false;
 				this.process = value;
-				if (Active)
+				if (wasActive)
 					this.Activate ();
 			}
 		}
@@ -322,10 +322,10 @@ namespace Lormenix.Nostalgia
 			{
 				// Same unhook, store, rehook sequence as Process. Zero means all threads that
 				// exist when the hook is set.
-				bool Active = this.Active;
+				bool wasActive = this.Active;
 				this.Active = false;
 				this.thread = value;
-				if (Active)
+				if (wasActive)
 					this.Activate ();
 			}
 		}
@@ -346,10 +346,10 @@ namespace Lormenix.Nostalgia
 			set
 			{
 				// The flag is read only inside Activate, so a running hook is rebuilt to apply it.
-				bool Active = this.Active;
+				bool wasActive = this.Active;
 				this.Active = false;
 				this.skipOwnProcess = value;
-				if (Active)
+				if (wasActive)
 					this.Activate ();
 			}
 		}
@@ -369,10 +369,10 @@ namespace Lormenix.Nostalgia
 			}
 			set
 			{
-				bool Active = this.Active;
+				bool wasActive = this.Active;
 				this.Active = false;
 				this.skipOwnThread = value;
-				if (Active)
+				if (wasActive)
 					this.Activate ();
 			}
 		}
@@ -394,10 +394,10 @@ namespace Lormenix.Nostalgia
 			{
 				// MinEvent and MaxEvent are passed to SetWinEventHook as an inclusive range.
 				// Events outside the range never reach RaiseWinEvent.
-				bool Active = this.Active;
+				bool wasActive = this.Active;
 				this.Active = false;
 				this.minEvent = value;
-				if (Active)
+				if (wasActive)
 					this.Activate ();
 			}
 		}
@@ -417,10 +417,10 @@ namespace Lormenix.Nostalgia
 			}
 			set
 			{
-				bool Active = this.Active;
+				bool wasActive = this.Active;
 				this.Active = false;
 				this.maxEvent = value;
-				if (Active)
+				if (wasActive)
 					this.Activate ();
 			}
 		}
@@ -463,7 +463,7 @@ namespace Lormenix.Nostalgia
 		/// code still holds the callback pointer. Each instance of this component keeps its own
 		/// hook and callback.
 		/// </summary>
-		private WinEventDelegate Dlg;
+		private WinEventDelegate Callback;
 		internal delegate void WinEventDelegate (IntPtr Hook, uint EventType, IntPtr WindowHandle, int ObjectID, int ChildID, uint EventThread, uint EventTime);
 		#endregion
 
@@ -829,28 +829,28 @@ namespace Lormenix.Nostalgia
 		private void Activate ()
 		{
 			// Does nothing while a hook exists, so calling it twice never installs a second hook.
-			if (Dlg == null) {
-				Dlg = new WinEventDelegate (RaiseWinEvent);
-				uint dFlags = WINEVENT_OUTOFCONTEXT;
+			if (Callback == null) {
+				Callback = new WinEventDelegate (RaiseWinEvent);
+				uint flags = WINEVENT_OUTOFCONTEXT;
 				// Skipping the own process already covers the own thread, so only one skip flag is
 				// ever set, and SkipOwnProcess wins.
 				if (this.SkipOwnProcess)
-					dFlags |= WINEVENT_SKIPOWNPROCESS;
+					flags |= WINEVENT_SKIPOWNPROCESS;
 				else if (this.SkipOwnThread)
-					dFlags |= WINEVENT_SKIPOWNTHREAD;
+					flags |= WINEVENT_SKIPOWNTHREAD;
 				// A zero module handle is valid only for out-of-context hooks. The callback runs
 				// in this process instead of being injected into others.
-				Hook = Win32.SetWinEventHook ((uint) MinEvent, (uint) MaxEvent, IntPtr.Zero, Dlg, Process, Thread, dFlags);
+				Hook = Win32.SetWinEventHook ((uint) MinEvent, (uint) MaxEvent, IntPtr.Zero, Callback, Process, Thread, flags);
 			}
 		}
 
 		private void Deactivate ()
 		{
-			if (Dlg != null)			{
+			if (Callback != null)			{
 				// The hook is removed before the delegate is dropped, so native code never calls a
 				// delegate that may already have been collected.
 				Win32.UnhookWinEvent (Hook);
-				Dlg = null;
+				Callback = null;
 			}
 		}	}
 }

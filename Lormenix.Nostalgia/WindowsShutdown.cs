@@ -57,7 +57,7 @@ namespace Lormenix.Nostalgia
 				// 0x4 = 0x6.
 				error = !Force;
 				if (!error) Mode |= 0x4;
-				Win32.ExitWindowsEx((uint)Mode, 0);
+				Win32.ExitWindowsEx(Mode, 0);
 			}
 		}
 
